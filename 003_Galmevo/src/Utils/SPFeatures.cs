@@ -1,7 +1,6 @@
 using Calnoza.WinForms;
 using Galmevo.Protection;
 using System;
-using e = ZentaTec.StringCipher;
 namespace Galmevo.Utils
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
-using e = ZentaTec.StringCipher;
 
 namespace Galmevo.Utils
 {

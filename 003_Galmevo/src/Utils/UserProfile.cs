@@ -6,7 +6,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
-using e = ZentaTec.StringCipher;
 
 namespace Galmevo.Utils
 {
