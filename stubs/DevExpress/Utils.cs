@@ -121,7 +121,15 @@ namespace DevExpress.Utils
             if (Equals(o, shown)) return;
             shown = o;
             if (tip == null) tip = new ToolTip();
-            tip.SetToolTip(control, e.Info?.Text);
+            if (o == null) tip.Hide(control);
+            else tip.Show(e.Info.Text, control, position.X + 16, position.Y + 16);
+        }
+
+        /// <summary>Called by the control when the mouse leaves it.</summary>
+        public void ProcessMouseLeave(Control control)
+        {
+            shown = null;
+            tip?.Hide(control);
         }
 
         protected override void Dispose(bool disposing)

@@ -70,6 +70,12 @@ namespace DevExpress.XtraGrid
             ToolTipController?.ProcessMouseMove(this, e.Location);
         }
 
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            ToolTipController?.ProcessMouseLeave(this);
+        }
+
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
             base.OnCellPainting(e);
@@ -171,8 +177,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             set
             {
                 DataGridView g = GridControl;
-                DataGridViewColumn c = g?.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-                if (c != null && value >= 0 && value < g.Rows.Count) g.CurrentCell = g.Rows[value].Cells[c.Index];
+                DataGridViewColumn c = g?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Visible);
+                if (c != null && value >= 0 && value < g.Rows.Count) g.CurrentCell = g[c.Index, value];
             }
         }
 
@@ -279,6 +285,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (sorted != null && order != SortOrder.None)
                 g.Sort(sorted, order == SortOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending);
             if (g.Rows.Count == 0) return;
+            if (OptionsView.RowAutoHeight) g.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCells);
             if (focused >= 0) FocusedRowHandle = Math.Min(focused, g.Rows.Count - 1);
             if (top >= 0) g.FirstDisplayedScrollingRowIndex = Math.Min(top, g.Rows.Count - 1);
         }
