@@ -582,11 +582,11 @@ namespace Galmevo.Utils
 			// The plain Program Files folder is checked first, then the " (x86)" folder, e.g.
 			// "C:\Program Files (x86)\" followed by TypicalLocation. Both the folder and the
 			// versioned file must exist.
-			string folder = CalnozaWinUtils.GetSpecialFolder(Calnoza.Utils.WindowsConstants.CSIDL.PROGRAM_FILES) + "\\" + _TypicalLocation;
+			string folder = CalnozaWinUtils.GetSpecialFolder(Calnoza.Utils.WindowsConstants.CSIDL.CSIDL_PROGRAM_FILES) + "\\" + _TypicalLocation;
 			string file = folder + "\\" + _VersionedFile;
 			if (!System.IO.Directory.Exists(folder) || !System.IO.File.Exists(file))
 			{
-				folder = CalnozaWinUtils.GetSpecialFolder(Calnoza.Utils.WindowsConstants.CSIDL.PROGRAM_FILES) + " (x86)\\" + _TypicalLocation;
+				folder = CalnozaWinUtils.GetSpecialFolder(Calnoza.Utils.WindowsConstants.CSIDL.CSIDL_PROGRAM_FILES) + " (x86)\\" + _TypicalLocation;
 				file = folder + "\\" + _VersionedFile;
 				if (!System.IO.Directory.Exists(folder) || !System.IO.File.Exists(file))
 				{

@@ -1,0 +1,7 @@
+namespace Calnoza.WinForms
+{
+  // Base of the messages NotificationMgr broadcasts.
+  public class NotificationMessage
+  {
+  }
+}

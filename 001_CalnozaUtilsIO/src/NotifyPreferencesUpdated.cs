@@ -1,0 +1,7 @@
+namespace Calnoza.WinForms
+{
+  // Posted after the options dialog has changed the preferences.
+  public class NotifyPreferencesUpdated : NotificationMessage
+  {
+  }
+}
