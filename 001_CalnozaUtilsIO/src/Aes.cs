@@ -10,8 +10,6 @@ namespace Calnoza.Utils
   {
     public enum KeySize
     {
-      Key128 = 16,
-      Key192 = 24,
       Key256 = 32,
     }
 

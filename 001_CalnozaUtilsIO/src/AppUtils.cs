@@ -14,8 +14,7 @@ namespace Calnoza.WinForms
     public enum TestConfiguration
     {
       None,
-      Tester1,
-      Tester2,
+      Tester2 = 2,
     }
 
     public static string CompanyName { get; private set; }

@@ -52,10 +52,15 @@ namespace Calnoza.WinForms
       }
     }
 
-    // Loads the saved value into owner's field memberName (public or private) at once.
+    // Loads the saved value into owner's field memberName (public or private) at once; a name
+    // that is no field is ignored.
     public void RememberProperty(object owner, string memberName)
     {
       FieldInfo field = owner.GetType().GetField(memberName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+      if (field == null)
+      {
+        return;
+      }
       _Fields.Add(new KeyValuePair<object, FieldInfo>(owner, field));
       string value = Node.asString(memberName, null);
       if (value != null)
