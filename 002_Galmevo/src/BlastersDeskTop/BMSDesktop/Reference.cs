@@ -1,3 +1,5 @@
+using System.Web.Services.Description;
+using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 
 // 
@@ -6,6 +8,401 @@ using System.Xml.Serialization;
 
 namespace Galmevo.BlastersDesktop.BMSDesktop
 {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="DesktopServiceSoap", Namespace="http://tempuri.org/")]
+    public partial class DesktopService : SoapHttpClientProtocol {
+        public DesktopService() {
+            this.Url = "http://127.0.0.1:8731/BMSDesktop/DesktopService.asmx";
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/TestConnection", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public string TestConnection(string machineName, string userName) {
+            object[] results = this.Invoke("TestConnection", new object[] { machineName, userName });
+            return ((string)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/Command", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int Command(string machineName, string userName, string command, out string data) {
+            object[] results = this.Invoke("Command", new object[] { machineName, userName, command });
+            data = ((string)(results[1]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/CreateProductKey", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int CreateProductKey(string machineName, string userName, string masterKey, string productID, out string productKey) {
+            object[] results = this.Invoke("CreateProductKey", new object[] { machineName, userName, masterKey, productID });
+            productKey = ((string)(results[1]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/CreateMasterKey", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int CreateMasterKey(string machineName, string userName, string productID, string token, out string productKey) {
+            object[] results = this.Invoke("CreateMasterKey", new object[] { machineName, userName, productID, token });
+            productKey = ((string)(results[1]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/ValidateKeys2", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int ValidateKeys2(string machineName, string userName, string[] productKeys, string[] requests, out string[] responses) {
+            object[] results = this.Invoke("ValidateKeys2", new object[] { machineName, userName, productKeys, requests });
+            responses = ((string[])(results[1]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/ActivateKey", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int ActivateKey(string machineName, string userName, string productKey, string request, out string activationKey) {
+            object[] results = this.Invoke("ActivateKey", new object[] { machineName, userName, productKey, request });
+            activationKey = ((string)(results[1]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/ReleaseProductKey", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int ReleaseProductKey(string machineName, string userName, string productKey, string request) {
+            object[] results = this.Invoke("ReleaseProductKey", new object[] { machineName, userName, productKey, request });
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/UpdateProfile", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int UpdateProfile(string machineName, string userName, string installID, string firstName, string lastName, string organisation, string regionCode) {
+            object[] results = this.Invoke("UpdateProfile", new object[] { machineName, userName, installID, firstName, lastName, organisation, regionCode });
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetLatestPatch2", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int GetLatestPatch2(string machineName, string userName, string appGUID, string promotion, out int patchID, out int patchNumber, out string description, out System.DateTime date, out string message) {
+            object[] results = this.Invoke("GetLatestPatch2", new object[] { machineName, userName, appGUID, promotion });
+            patchID = ((int)(results[1]));
+            patchNumber = ((int)(results[2]));
+            description = ((string)(results[3]));
+            date = ((System.DateTime)(results[4]));
+            message = ((string)(results[5]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetPatchList2", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int GetPatchList2(string machineName, string userName, int patchID, string region, out string fileList) {
+            object[] results = this.Invoke("GetPatchList2", new object[] { machineName, userName, patchID, region });
+            fileList = ((string)(results[1]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/DownloadFile2", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int DownloadFile2(string machineName, string userName, int fileID, out RemoteFileInformation info, out byte[] contents) {
+            object[] results = this.Invoke("DownloadFile2", new object[] { machineName, userName, fileID });
+            info = ((RemoteFileInformation)(results[1]));
+            contents = ((byte[])(results[2]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetMessages", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int GetMessages(string machineName, string userName, string region, System.DateTime since, bool internalUser, out MessageChunk[] messages) {
+            object[] results = this.Invoke("GetMessages", new object[] { machineName, userName, region, since, internalUser });
+            messages = ((MessageChunk[])(results[1]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetMessage", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int GetMessage(string machineName, string userName, int pkey, out MessageChunk message, out byte[] content) {
+            object[] results = this.Invoke("GetMessage", new object[] { machineName, userName, pkey });
+            message = ((MessageChunk)(results[1]));
+            content = ((byte[])(results[2]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetMessageList", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int GetMessageList(string machineName, string userName, System.DateTime since, out MessageChunk[] messages) {
+            object[] results = this.Invoke("GetMessageList", new object[] { machineName, userName, since });
+            messages = ((MessageChunk[])(results[1]));
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/SetMessage", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int SetMessage(string machineName, string userName, MessageChunk message, byte[] content) {
+            object[] results = this.Invoke("SetMessage", new object[] { machineName, userName, message, content });
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/UpdateMessage", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int UpdateMessage(string machineName, string userName, MessageChunk message, byte[] content) {
+            object[] results = this.Invoke("UpdateMessage", new object[] { machineName, userName, message, content });
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/DeleteMessage", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int DeleteMessage(string machineName, string userName, int pkey) {
+            object[] results = this.Invoke("DeleteMessage", new object[] { machineName, userName, pkey });
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/UndeleteMessage", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int UndeleteMessage(string machineName, string userName, int pkey) {
+            object[] results = this.Invoke("UndeleteMessage", new object[] { machineName, userName, pkey });
+            return ((int)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetRegions", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public int GetRegions(string machineName, string userName, out RegionChunk[] regions) {
+            object[] results = this.Invoke("GetRegions", new object[] { machineName, userName });
+            regions = ((RegionChunk[])(results[1]));
+            return ((int)(results[0]));
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2556.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class RemoteFileInformation {
+        public int FileID;
+        public string FileName;
+        public string FileVer;
+        public System.DateTime FileDate;
+        public int FileCRC;
+        public int FileSize;
+        public string Location;
+        public string Regions;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2556.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class MessageChunk {
+        public int pkey;
+        public string originator;
+        public System.DateTime dateCreate;
+        public System.DateTime dateExpiry;
+        public string[] regions;
+        public int isInternal;
+        public bool publish;
+        public string subject;
+        public string culture;
+        public int importance;
+        public string fileType;
+        public System.DateTime lastUpdated;
+        public string fileID;
+        public bool deleted;
+        public System.DateTime fileDate;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2556.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class RegionChunk {
+        public int _RegionID;
+        public string _RegionName;
+        public int _ParentID;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class TestConnectionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal TestConnectionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class CommandCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal CommandCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public string data { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[1])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class CreateProductKeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal CreateProductKeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public string productKey { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[1])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class CreateMasterKeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal CreateMasterKeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public string productKey { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[1])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class ValidateKeys2CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal ValidateKeys2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public string[] responses { get { this.RaiseExceptionIfNecessary(); return ((string[])(this.results[1])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class ActivateKeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal ActivateKeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public string activationKey { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[1])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class ReleaseProductKeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal ReleaseProductKeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class UpdateProfileCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal UpdateProfileCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class GetLatestPatch2CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetLatestPatch2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public int patchID { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[1])); } }
+        public int patchNumber { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[2])); } }
+        public string description { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[3])); } }
+        public System.DateTime date { get { this.RaiseExceptionIfNecessary(); return ((System.DateTime)(this.results[4])); } }
+        public string message { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[5])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class GetPatchList2CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetPatchList2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public string fileList { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[1])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class DownloadFile2CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DownloadFile2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public RemoteFileInformation info { get { this.RaiseExceptionIfNecessary(); return ((RemoteFileInformation)(this.results[1])); } }
+        public byte[] contents { get { this.RaiseExceptionIfNecessary(); return ((byte[])(this.results[2])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class GetMessagesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetMessagesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public MessageChunk[] messages { get { this.RaiseExceptionIfNecessary(); return ((MessageChunk[])(this.results[1])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class GetMessageCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public MessageChunk message { get { this.RaiseExceptionIfNecessary(); return ((MessageChunk)(this.results[1])); } }
+        public byte[] content { get { this.RaiseExceptionIfNecessary(); return ((byte[])(this.results[2])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class GetMessageListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetMessageListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public MessageChunk[] messages { get { this.RaiseExceptionIfNecessary(); return ((MessageChunk[])(this.results[1])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class SetMessageCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal SetMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class UpdateMessageCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal UpdateMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class DeleteMessageCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DeleteMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class UndeleteMessageCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal UndeleteMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class GetRegionsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetRegionsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public RegionChunk[] regions { get { this.RaiseExceptionIfNecessary(); return ((RegionChunk[])(this.results[1])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class TestExceptionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal TestExceptionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public partial class ValidateKeysCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal ValidateKeysCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        public int Result { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[0])); } }
+        public string[] responses { get { this.RaiseExceptionIfNecessary(); return ((string[])(this.results[1])); } }
+    }
+
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
     public delegate void ValidateKeys2CompletedEventHandler(object sender, ValidateKeys2CompletedEventArgs e);
