@@ -14,9 +14,7 @@ using Calnoza.WinForms;
 
 using Galmevo.BlastersDeskTop.Forms;
 
-using BlastersDesktop.Domain;
 
-using GalmevoUtils;
 using ZentaTec;
 
 #endregion

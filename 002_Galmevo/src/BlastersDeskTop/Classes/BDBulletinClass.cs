@@ -7,7 +7,6 @@ using Calnoza.Utils.IO;
 using Calnoza.WinForms;
 
 using Galmevo.BlastersDesktop.BMSDesktop;
-using Galmevo.BlastersDesktop.Interface;
 
 namespace Galmevo.BlastersDesktop.Classes {
     /// <summary>
