@@ -1,5 +1,5 @@
 using Galmevo.Utils;
-using Galmevo.Utils.WebServiceConnector;
+using static Galmevo.Utils.WebServiceConnector;
 namespace Galmevo.Protection
 {
 	public class TestProtection : object
