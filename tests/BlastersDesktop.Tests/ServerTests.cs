@@ -1,9 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using Calnoza.WinForms;
+using Galmevo.BlastersDesktop.BMSDesktop;
 using Galmevo.BlastersDesktop.Classes;
 using Galmevo.Utils;
 using Xunit;
@@ -100,6 +103,67 @@ namespace BlastersDesktop.Tests
         public void MissingServerAddressIsNotAServiceFailure()
         {
             WithServerAddress("", () => Assert.Throws<Exception>(() => BDServiceConnector.TestConnection(out string message)));
+        }
+
+        // frmBMMessageAdmin: New (SetMessage), the list refresh (GetMessageList since the cache's last update, merged
+        // into the admin cache) and Delete (DeleteMessage, then the list again).
+        [Fact]
+        public void BulletinIsSetListedAndDeletedAsTheAdminDialogDoes()
+        {
+            UserProfile.Email = "admin@example.com";
+            var bulletins = new BDBulletinCache(true);
+            Action refresh = () =>
+            {
+                Assert.Equal(0, BDServiceConnector.WebService.GetMessageList(Environment.MachineName, UserProfile.Email, bulletins.LastUpdated(), out MessageChunk[] msgs));
+                foreach (MessageChunk s in msgs) bulletins.AddMessage(new BDBulletinClass(s));
+            };
+            refresh();
+            Assert.Contains(bulletins.Messages, b => b.PrimaryKey == 3 && !b.IsPublished);
+
+            var m = new BDBulletinClass { Subject = "Site visit", FileID = Guid.NewGuid().ToString(), FileType = ".txt", Regions = new[] { "WORLD" } };
+            int key = BDServiceConnector.WebService.SetMessage(Environment.MachineName, UserProfile.Email, m.ToMessageChunk(), Encoding.UTF8.GetBytes("Visit on Monday"));
+            Assert.DoesNotContain(bulletins.Messages, b => b.PrimaryKey == key);
+            refresh();
+            Assert.False(bulletins.Messages.Single(b => b.PrimaryKey == key).Deleted);
+
+            Assert.Equal(0, BDServiceConnector.WebService.DeleteMessage(Environment.MachineName, UserProfile.Email, key));
+            refresh();
+            Assert.True(bulletins.Messages.Single(b => b.PrimaryKey == key).Deleted);
+        }
+
+        // Tasks > Check bulletins: a user in the Americas gets the published bulletin for the world, with its
+        // document, but neither the one for Europe nor the draft.
+        [Fact]
+        public void BulletinCacheGetsTheUsersBulletinsAndDocuments()
+        {
+            UserProfile.Email = "user@example.com";
+            UserProfile.RegionCode = "vt00000000024193";
+            var cache = new BDBulletinCache(false);
+            cache.UpdateCache(false);
+            Assert.Equal(new[] { 1 }, cache.Messages.Select(b => b.PrimaryKey).Where(k => k <= 3).OrderBy(k => k));
+            BDBulletinClass first = cache.Messages.Single(b => b.PrimaryKey == 1);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(_StandIn.Data, "documents", "1.dat")), File.ReadAllBytes(cache.DataFolder + first.BulletinFile()));
+        }
+
+        // Update: the latest patch's files are fetched (gzip, size and CRC checked) into the update folder.
+        [Fact]
+        public void RemoteUpdateDownloadsThePatchFiles()
+        {
+            string app = Path.Combine(_StandIn.Data, "app");
+            Directory.CreateDirectory(app);
+            var status = BDUpdateStatus.usUnknown;
+            var update = new BDRemoteUpdate(null, "{6F1C2A4E-3B7D-4E58-9A61-2C0D5B8E7F13}", "Release", "", app, false, (u, s) => { status = s; return false; });
+            try
+            {
+                update.PerformRemoteUpdate();
+                Assert.Equal(BDUpdateStatus.usPatchReady, status);
+                Assert.Equal(3, update.PatchNumber);
+                Assert.Equal(File.ReadAllBytes(Path.Combine(_StandIn.Data, "patches", "1", "Docs", "ReadMe.txt")), File.ReadAllBytes(update.UpdateFolder + "Docs\\ReadMe.txt"));
+            }
+            finally
+            {
+                Directory.Delete(update.UpdateFolder, true);
+            }
         }
     }
 }
