@@ -2,7 +2,9 @@
 // the tab control is a System.Windows.Forms.TabControl that reports page changes with the new page.
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraTab
 {
@@ -21,7 +23,23 @@ namespace DevExpress.XtraTab
     {
         XtraTabPage pending, current;
 
+        DefaultBoolean showTabHeader = DefaultBoolean.Default;
+
         public bool UseDisabledStatePainter { get; set; } = true;
+
+        /// <summary>False hides the page headers (the pages are then chosen in code only).</summary>
+        public DefaultBoolean ShowTabHeader
+        {
+            get => showTabHeader;
+            set
+            {
+                showTabHeader = value;
+                bool hide = value == DefaultBoolean.False;
+                Appearance = hide ? TabAppearance.FlatButtons : TabAppearance.Normal;
+                SizeMode = hide ? TabSizeMode.Fixed : TabSizeMode.Normal;
+                ItemSize = hide ? new Size(0, 1) : Size.Empty;
+            }
+        }
 
         public event TabPageChangedEventHandler SelectedPageChanged;
 
