@@ -62,8 +62,8 @@ namespace DevExpress.XtraEditors
         public SimpleButtonImageOptions ImageOptions { get; }
     }
 
-    /// <summary>A Label whose Appearance sets font, colour and alignment. It sizes itself to its text
-    /// unless AutoSizeMode is None/Vertical or the text wraps, as the DevExpress label does.</summary>
+    /// <summary>A Label whose Appearance sets font, colour and alignment. Like the DevExpress label it sizes
+    /// itself to its text unless AutoSizeMode is None/Vertical.</summary>
     public class LabelControl : Label
     {
         LabelAutoSizeMode autoSizeMode;
@@ -92,8 +92,9 @@ namespace DevExpress.XtraEditors
             int h = t.HAlignment == HorzAlignment.Center ? 1 : t.HAlignment == HorzAlignment.Far ? 2 : 0;
             int v = t.VAlignment == VertAlignment.Top ? 0 : t.VAlignment == VertAlignment.Bottom ? 2 : 1;
             TextAlign = (ContentAlignment)(1 << (h + 4 * v));
-            AutoSize = autoSizeMode == LabelAutoSizeMode.Horizontal
-                || (autoSizeMode == LabelAutoSizeMode.Default && t.WordWrap != WordWrap.Wrap);
+            // Text options only matter in a box of fixed size, so a label that sets them keeps its designer size.
+            bool fixedBox = t.HAlignment != HorzAlignment.Default || t.VAlignment != VertAlignment.Default || t.WordWrap != WordWrap.Default;
+            AutoSize = autoSizeMode == LabelAutoSizeMode.Horizontal || (autoSizeMode == LabelAutoSizeMode.Default && !fixedBox);
         }
     }
 
