@@ -38,7 +38,13 @@ namespace DevExpress.XtraGrid
             BackgroundColor = SystemColors.Window;
         }
 
-        public BaseView MainView { get; set; }
+        BaseView mainView;
+
+        public BaseView MainView
+        {
+            get => mainView;
+            set { mainView = value; if (value != null && value.GridControl == null) value.GridControl = this; }
+        }
         public List<BaseView> ViewCollection { get; } = new List<BaseView>();
         public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
