@@ -4,10 +4,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Drawing;
+using System.Windows.Forms;
 using Calnoza.Utils;
 using Calnoza.Utils.IO;
 using Calnoza.WinForms;
 using Galmevo.BlastersDesktop.Classes;
+using Galmevo.BlastersDesktop.Forms;
 using Xunit;
 
 namespace BlastersDesktop.Tests
@@ -55,14 +58,37 @@ namespace BlastersDesktop.Tests
         }
 
         [Fact]
-        public void GeneralPreferencesAreReadBackAfterUpdateStore()
+        public void OptionsPageChoicesAreReadBackAfterRestart()
         {
-            AppUtils.MachineData.NavigatePath("General").SetValue("ShowNewSoftwareAlerts", false);
-            PreferenceMgr.UpdateStore();
+            ucBDPrefs page = new ucBDPrefs();
+            ((CheckBox)page.Controls.Find("chkAlertNewSoftware", true)[0]).Checked = false;
+            bool restart = false;
+            Assert.True(page.AcceptChanges(ref restart));
             AppUtils.Initialize("Galmevo", "BlastersDesktop");
 
+            // As BDConfiguration.CheckForAlerts reads them; an unset key keeps its default.
             Assert.False(AppUtils.MachineData.asBool("General/ShowNewSoftwareAlerts", true));
             Assert.True(AppUtils.MachineData.asBool("General/ShowUpgradeAlerts", true));
+            Assert.False(((CheckBox)new ucBDPrefs().Controls.Find("chkAlertNewSoftware", true)[0]).Checked);
+        }
+
+        [Fact]
+        public void FormGeometryIsRestoredInTheNextSession()
+        {
+            Rectangle bounds = new Rectangle(123, 77, 500, 160);
+            using (frmMessageListDlg form = new frmMessageListDlg())
+            {
+                form.Show();
+                form.Bounds = bounds;
+                form.Close();
+            }
+            AppUtils.Initialize("Galmevo", "BlastersDesktop");
+
+            using (frmMessageListDlg form = new frmMessageListDlg())
+            {
+                Assert.Equal(FormStartPosition.Manual, form.StartPosition);
+                Assert.Equal(bounds, form.Bounds);
+            }
         }
 
         [Fact]
