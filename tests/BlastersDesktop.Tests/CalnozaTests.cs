@@ -92,6 +92,24 @@ namespace BlastersDesktop.Tests
         }
 
         [Fact]
+        public void BulletinsSortUnreadFirstThenNewestFirst()
+        {
+            List<BDBulletinClass> bulletins = new List<BDBulletinClass>();
+            foreach (int key in new[] { 5, 8, 2, 9 })
+            {
+                BDBulletinClass bulletin = new BDBulletinClass { PrimaryKey = key };
+                if (key > 6)
+                {
+                    bulletin.SetArchived();
+                }
+                bulletins.Add(bulletin);
+            }
+            bulletins.Sort(new DynamicComparer<BDBulletinClass>("Archived ASC, PrimaryKey DESC"));
+
+            Assert.Equal(new[] { 5, 2, 9, 8 }, bulletins.Select(b => b.PrimaryKey));
+        }
+
+        [Fact]
         public void Crc32IsTheStandardCrc()
         {
             Assert.Equal(0xCBF43926u, Crc32.Compute(Encoding.ASCII.GetBytes("123456789")));
