@@ -1,0 +1,66 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Calnoza.WinForms;
+using Galmevo.Utils;
+using Galmevo.Utils.Forms;
+using Xunit;
+
+namespace BlastersDesktop.Tests
+{
+    // Resources under hidden names, the forms' .resx files and the shell32 stand-in, through the program's code.
+    public class ResourcesTests
+    {
+        [Fact]
+        public void RegionListIsFilledWithCodesAndTheirNamesFromTheResources()
+        {
+            IList list = new ArrayList { "stale" };
+            UserRegions.PopulateList(list);
+            Assert.Equal(186, list.Count);
+            var first = (ListItemHelper<string>)list[0];
+            Assert.Equal("vt00000000024253", first.Payload);
+            Assert.Equal("zv", first.Text);
+        }
+
+        [Fact]
+        public void ProfileIsWrittenToTheCommonDataFolderAndReadBack()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "bd-profile-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string saved = Environment.GetEnvironmentVariable("XDG_DATA_DIRS");
+            Environment.SetEnvironmentVariable("XDG_DATA_DIRS", folder);
+            try
+            {
+                var data = new UserProfileData { FirstName = "Ann", LastName = "Lee", Email = "ann.lee@example.com", Organisation = "Quarry Ltd", RegionCode = "vt00000000024253" };
+                Assert.True(data.Save());
+                Assert.True(File.Exists(Path.Combine(folder, "vt00000000022717")));
+
+                var read = new UserProfileData();
+                typeof(UserProfileData).GetMethod("Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(read, null);
+                Assert.Equal(new[] { "Ann", "Lee", "ann.lee@example.com", "Quarry Ltd", "vt00000000024253" },
+                             new[] { read.FirstName, read.LastName, read.Email, read.Organisation, read.RegionCode });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_DIRS", saved);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void UserProfileDialogOpensLaidOutFromItsResources()
+        {
+            using (var form = new frmUserProfileDlg())
+            {
+                form.Show();
+                Application.DoEvents();
+                Control ok = form.Controls["btnOK"], first = form.Controls["txtFirstName"];
+                Assert.Equal("OK", ok.Text);
+                Assert.True(ok.Bottom <= form.ClientSize.Height && first.Top > form.Controls["lblEnterProfile"].Bottom);
+                form.Close();
+            }
+        }
+    }
+}
