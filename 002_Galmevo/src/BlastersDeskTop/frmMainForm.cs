@@ -932,7 +932,7 @@ namespace Galmevo.BlastersDesktop
             {
                 // Activations are refreshed before the keys are checked, and key names are updated
                 // last using Config.
-                Protection.RefreshActivations();
+                Protection.RefreshActivations(null);
                 Protection.CheckKeys();
                 Protection.UpdateKeyNames(Config);
                 ShowStatusLine("Machine keys refreshed");

@@ -58,6 +58,16 @@ namespace Galmevo.Utils
             }
         }
 
+        /// <summary>
+        /// An empty record that touches no file: CopyProtection loads or creates it itself, keeping a
+        /// stored time that lies ahead of the clock.
+        /// </summary>
+        internal BDInstallationID(bool empty)
+        {
+            _ID = new byte[16];
+            _InstallDates = new StringList("");
+        }
+
         public void New()
         {
             Delete();

@@ -272,12 +272,12 @@ namespace Galmevo.Protection
                     }
                     break;
                 case 3:
-                    if (FirstActivation > 0 && days > DataVal + FirstActivation)
+                    if (FirstActivation > 0 && days > sc.DataVal + FirstActivation)
                     {
                         return false;
                     }
                     
-                    if (FirstActivation==0  && days > DataVal + request.RequestSeq) {
+                    if (FirstActivation==0  && days > sc.DataVal + request.RequestSeq) {
                         return (false);
                     }
                     break;
@@ -286,7 +286,7 @@ namespace Galmevo.Protection
 
                     AppUtils.LogDebug(string.Format(Language.vt("CopyProtect: request={0} days={1} "), request.RequestSeq, days));
 
-                    if (days > DataVal+ request.RequestSeq)
+                    if (days > sc.DataVal+ request.RequestSeq)
                     {
                         return false;
                     }

@@ -11,6 +11,7 @@ using Calnoza.WinForms;
 using Calnoza.Utils;
 using Calnoza.Utils.IO;
 using Galmevo.Utils;
+using static Galmevo.Utils.Utilities;
 
 using System.Net;
 
@@ -161,30 +162,6 @@ namespace Galmevo.BlastersDesktop.Classes
         }
 
 
-        private XmlElement CreateXMLDocument(string xmlIn)
-        {
-            // create XML DOM representation of XML string
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(xmlIn);
-
-            return doc.DocumentElement;
-        }
-
-        private string MakeXMLCompliant(string xmlIn)
-        {
-            return "<?xml version=\"1.0\" encoding=\"utf-8\" ?> " + xmlIn;
-        }
-
-        private string GetResponseValue(XmlElement root, string FieldName)
-        {
-            XmlNode node = root.GetElementsByTagName(FieldName)[0];
-            if (node == null)
-                return "";
-            if (node.ChildNodes.Count == 0)
-                return "";
-            return node.ChildNodes[0].Value;
-        }
-
         // function to get latest patch and it's response fields
         private int GetLatestPatch()
         {
@@ -281,20 +258,6 @@ namespace Galmevo.BlastersDesktop.Classes
             {
                 LogProgress(LogLevel.Debug, rfi2.FileID.ToString() + ": " + rfi2.FileName);
             }
-
-        }
-
-        private void CopyStream(Stream FromStream, Stream ToStream)
-        {
-            byte[] buffer = new byte[4096];
-            int bytesRead;
-
-            while ((bytesRead = FromStream.Read(buffer, 0, 4096)) > 0)
-            {
-                ToStream.Write(buffer, 0, bytesRead);
-            }
-
-            ToStream.Flush();
 
         }
 

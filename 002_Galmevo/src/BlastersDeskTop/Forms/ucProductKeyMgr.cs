@@ -128,7 +128,7 @@ namespace Galmevo.BlastersDesktop.Forms
             if (e.Column.AbsoluteIndex == 4 && i > -1 && i < Protection.ProductKeys.Count)
             {
                 e.Appearance.FillRectangle(e.Cache, e.Bounds);
-                if (Protection.ProductKeys[i].GetStatus() == BDProductInstallKeyStatus.Active)
+                if (Protection.ProductKeys[i].GetStatus() == BDProductInstallKeyStatus.Activated)
                 {
                     // The button state is keyed on the row alone, so hovering or pressing either
                     // button of a row draws both of that row's buttons in that state.
@@ -406,7 +406,7 @@ namespace Galmevo.BlastersDesktop.Forms
             int res = 0;
             if (RowHandle != int.MinValue)
             {
-                if (Protection.ProductKeys[gridView1.GetDataSourceRowIndex(RowHandle)].GetStatus() == BDProductInstallKeyStatus.Active) //Release
+                if (Protection.ProductKeys[gridView1.GetDataSourceRowIndex(RowHandle)].GetStatus() == BDProductInstallKeyStatus.Activated) //Release
                 {
                     res = Protection.ProductKeys[gridView1.GetDataSourceRowIndex(RowHandle)].Release(this.Protection);
                 }
@@ -567,7 +567,7 @@ namespace Galmevo.BlastersDesktop.Forms
             {
                 // The loop stops at the first key whose Release returns 9, so keys after it stay
                 // active. Other failing codes are not reported.
-                if (pk.GetStatus() == BDProductInstallKeyStatus.Active && pk.Release(this.Protection) == 9)
+                if (pk.GetStatus() == BDProductInstallKeyStatus.Activated && pk.Release(this.Protection) == 9)
                 {
                     bMessageSent = true;
                     break;
