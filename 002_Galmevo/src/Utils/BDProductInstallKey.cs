@@ -200,7 +200,7 @@ namespace Galmevo.Utils
             try
             {
                 AppUtils.LogInfo("Attempting to ReleaseProductKey " + ProductKey.ToString());
-                res = BDServiceConnector.WebService.ReleaseProductKey(Environment.MachineName, UserProfile.Email, ProductKey.ToString(), protection.InstallID.ToString());
+                res = BDServiceConnector.WebService.ReleaseProductKey(Environment.MachineName, UserProfile.Email, ProductKey.ToString(), ActivationRequest.ToString());
             }
             catch (Exception ex)
             {
