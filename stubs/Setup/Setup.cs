@@ -40,7 +40,9 @@ static class Setup
         }
 
         string[] p = Encoding.UTF8.GetString(self, at + Marker.Length, self.Length - at - Marker.Length).Trim().Split('|');
-        string folder = Path.Combine(ProgramFiles(), p[0].Replace('\\', Path.DirectorySeparatorChar));
+        // Built as the program builds it (CalnozaWinUtils.GetSpecialFolder + "\\" + TypicalInstall); with
+        // no Program Files folder (Mono on Unix) that is a folder under the root.
+        string folder = (ProgramFiles() + "\\" + p[0]).Replace('\\', Path.DirectorySeparatorChar);
         try
         {
             Directory.CreateDirectory(folder);
@@ -62,6 +64,6 @@ static class Setup
 
     static string ProgramFiles()
     {
-        return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+        return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles).TrimEnd(Path.DirectorySeparatorChar);
     }
 }

@@ -677,6 +677,9 @@ namespace Galmevo.BlastersDesktop.Classes
             // run the installer with the update folder and the application folder as parameters.
 
             String arg = "\"" + CalnozaUtils.IncludeTrailingPathDelimiter(updateDirectory) + "\\\" \"" + appFolder + "\\\"";
+            // Mono splits arguments as a POSIX shell does, where a backslash escapes the next character.
+            if (Path.DirectorySeparatorChar == '/')
+                arg = arg.Replace('\\', '/');
 
             AppUtils.LogInfo("Arguments: " + arg);
             p.StartInfo.Arguments = arg;
