@@ -8,6 +8,7 @@ using System.Text;
 using Calnoza.WinForms;
 using Galmevo.BlastersDesktop.BMSDesktop;
 using Galmevo.BlastersDesktop.Classes;
+using Galmevo.Protection;
 using Galmevo.Utils;
 using Xunit;
 
@@ -38,6 +39,7 @@ namespace BlastersDesktop.Tests
                     string.Format("\"{0}\" {1} \"{2}\"", Path.Combine(root, "stubs", "BMSServer", "bin", config, "net48", "BMSServer.exe"), Address.Split(':')[1], Data))
                 { UseShellExecute = false, RedirectStandardOutput = true });
                 Assert.StartsWith("BMSServer listening", _Server.StandardOutput.ReadLine());
+                System.Threading.Tasks.Task.Run(() => _Server.StandardOutput.ReadToEnd());  // its request log
             }
 
             public static int FreePort()
@@ -164,6 +166,37 @@ namespace BlastersDesktop.Tests
             {
                 Directory.Delete(update.UpdateFolder, true);
             }
+        }
+
+        // Tasks > Check for new software: the encoded configuration is fetched, cached and loaded.
+        [Fact]
+        public void ConfigurationIsLoadedFromTheServer()
+        {
+            var config = new BDConfiguration(false, "en");
+            config.UpdateCachedFile();
+            Assert.True(config.Valid);
+            Assert.Equal(new[] { "Blast Planner", "Field Tools", "Vibration Monitor" }, config.Softwares.Select(sw => sw.Name));
+            Assert.Equal("http://" + _StandIn.Address + "/downloads/BlastPlannerSetup.txt", config.Softwares[0].InstallUrl);
+            Assert.Equal("Vibration Monitor", config.GetKey("VIBMON").Name);
+        }
+
+        // The licence service refuses every activation; the reply carries the reason.
+        [Fact]
+        public void ActivationIsRefused()
+        {
+            Assert.False(TestProtection.TestPerformActivation("BLTPLN-0000", out int reason, out string message));
+            Assert.Equal(12, reason);
+            Assert.NotEqual("", message);
+        }
+
+        // Protection dialog, web settings Test: nothing is tried while the internet is off.
+        [Fact]
+        public void LicenceServiceTestFollowsTheUseInternetChoice()
+        {
+            InternetConnection.Instance.UseInternet = false;
+            Assert.Equal(WebServiceConnectorTestResult.CantAccessWeb, WebServiceConnector.Instance.TestConnectionEx());
+            InternetConnection.Instance.UseInternet = true;
+            Assert.Equal(WebServiceConnectorTestResult.Success, WebServiceConnector.Instance.TestConnectionEx());
         }
     }
 }

@@ -10,7 +10,7 @@ using Microsoft.Win32;
 
 using Calnoza.WinForms;
 using Galmevo.Utils;
-using Galmevo.Utils.WebServiceConnector;
+using static Galmevo.Utils.WebServiceConnector;
 
 namespace Galmevo.Protection
 {
