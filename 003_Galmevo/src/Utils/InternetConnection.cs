@@ -29,14 +29,22 @@ namespace Galmevo.Utils
 
         private InternetConnection() { }
 
+        /// <summary>
+        /// On first use the internet is on; the value is written so that readers of the node see it too.
+        /// </summary>
         public IPreferenceNode InternetSettings
         {
-            get { return AppUtils.UserData.NavigatePath(SETTINGS_NODE); }
+            get
+            {
+                IPreferenceNode node = AppUtils.UserData.NavigatePath(SETTINGS_NODE);
+                if (node.asString("UseInternet", null) == null)
+                {
+                    node.SetValue("UseInternet", true);
+                }
+                return node;
+            }
         }
 
-        /// <summary>
-        /// Read with the same default as the settings page's check box (off until chosen).
-        /// </summary>
         public bool UseInternet
         {
             get { return InternetSettings.asBool("UseInternet"); }
