@@ -367,7 +367,7 @@ namespace BMSServer
         }
 
         // A patch file's details; its size, CRC-32 and date come from the file itself.
-        RemoteFileInformation FileInfo(XmlElement patch, XmlElement f, out string path)
+        RemoteFileInformation PatchFile(XmlElement patch, XmlElement f, out string path)
         {
             string location = f.GetAttribute("Location");
             path = DataPath("patches", patch.GetAttribute("ID"), location.Replace('\\', '/'), f.GetAttribute("Name"));
@@ -398,7 +398,7 @@ namespace BMSServer
                 if (region != "" && regions != "" && !regions.Split(',').Any(r => string.Equals(r.Trim(), region, StringComparison.OrdinalIgnoreCase)))
                     continue;
                 string path;
-                RemoteFileInformation rfi = FileInfo(patch, f, out path);
+                RemoteFileInformation rfi = PatchFile(patch, f, out path);
                 XmlNode node = list.AppendChild(doc.CreateElement("File"));
                 foreach (var v in new Dictionary<string, string> { ["FileID"] = rfi.FileID.ToString(), ["FileName"] = rfi.FileName,
                     ["FileVer"] = rfi.FileVer, ["FileDate"] = XmlConvert.ToString(rfi.FileDate, XmlDateTimeSerializationMode.Utc),
@@ -415,7 +415,7 @@ namespace BMSServer
                 foreach (XmlElement f in patch.ChildNodes.OfType<XmlElement>().Where(x => x.GetAttribute("ID") == id))
                 {
                     string path;
-                    RemoteFileInformation rfi = FileInfo(patch, f, out path);
+                    RemoteFileInformation rfi = PatchFile(patch, f, out path);
                     var ms = new MemoryStream();
                     using (var gz = new GZipStream(ms, CompressionMode.Compress))
                     {

@@ -35,8 +35,10 @@ namespace BlastersDesktop.Tests
                 string config = new DirectoryInfo(bin).Parent.Name;
                 Copy(Path.Combine(root, "stubs", "BMSServer", "data"), Data);
                 Address = "127.0.0.1:" + FreePort();
-                _Server = Process.Start(new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName,
-                    string.Format("\"{0}\" {1} \"{2}\"", Path.Combine(root, "stubs", "BMSServer", "bin", config, "net48", "BMSServer.exe"), Address.Split(':')[1], Data))
+                string exe = Path.Combine(root, "stubs", "BMSServer", "bin", config, "net48", "BMSServer.exe");
+                string args = string.Format("{0} \"{1}\"", Address.Split(':')[1], Data);
+                bool mono = Type.GetType("Mono.Runtime") != null;
+                _Server = Process.Start(new ProcessStartInfo(mono ? Process.GetCurrentProcess().MainModule.FileName : exe, mono ? "\"" + exe + "\" " + args : args)
                 { UseShellExecute = false, RedirectStandardOutput = true });
                 Assert.StartsWith("BMSServer listening", _Server.StandardOutput.ReadLine());
                 System.Threading.Tasks.Task.Run(() => _Server.StandardOutput.ReadToEnd());  // its request log
