@@ -5,7 +5,8 @@
 // this program, which carries an icon). Exit code 0 on success.
 // Like a self-extracting setup, what it installs is appended to the served file as its last line:
 //   BDSETUP|<TypicalInstall>|<VersionFile>|<LatestVersion>|<ProcessImage>
-// "Setup.exe --make <out file> <TypicalInstall> <VersionFile> <LatestVersion> [<ProcessImage>]" writes such a file.
+// "Setup.exe --make <out file> <TypicalInstall> <VersionFile> <LatestVersion> [<ProcessImage>]" writes such a file;
+// the build makes the sample products' setups this way (Setup.csproj).
 using System;
 using System.IO;
 using System.Reflection;
@@ -13,7 +14,7 @@ using System.Text;
 
 static class Setup
 {
-    const string Marker = "\nBDSETUP|";
+    const string Marker = "BDSETUP|";
 
     static int Main(string[] args)
     {
@@ -24,7 +25,7 @@ static class Setup
 
         if (args.Length >= 5 && args[0] == "--make")
         {
-            string line = Marker + string.Join("|", args, 2, args.Length - 2) + "\n";
+            string line = Marker + string.Join("|", args, 2, args.Length - 2) + Environment.NewLine;
             using (var fs = new FileStream(args[1], FileMode.Create))
             {
                 fs.Write(self, 0, stub);
