@@ -166,7 +166,7 @@ namespace BlastersDesktop.Tests
             }
             finally
             {
-                Directory.Delete(update.UpdateFolder, true);
+                Directory.Delete(Path.GetDirectoryName(update.UpdateFolder.TrimEnd('/', '\\')), true);
             }
         }
 
