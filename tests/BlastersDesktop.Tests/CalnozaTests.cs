@@ -9,8 +9,10 @@ using System.Windows.Forms;
 using Calnoza.Utils;
 using Calnoza.Utils.IO;
 using Calnoza.WinForms;
+using Galmevo.BlastersDesktop.BMSDesktop;
 using Galmevo.BlastersDesktop.Classes;
 using Galmevo.BlastersDesktop.Forms;
+using Galmevo.Utils;
 using Xunit;
 
 namespace BlastersDesktop.Tests
@@ -55,6 +57,58 @@ namespace BlastersDesktop.Tests
             File.WriteAllBytes(file, data.Take(data.Length / 2).ToArray());
 
             Assert.False(new BDRegionTree().HasData);
+        }
+
+        [Fact]
+        public void BulletinCacheIsReadBack()
+        {
+            BDBulletinCache cache = new BDBulletinCache(false);
+            cache.AddMessage(new BDBulletinClass(new MessageChunk { pkey = 7, subject = "Blast <plan> & notes", regions = new[] { "AU", "EU" }, dateExpiry = new DateTime(2030, 1, 1), publish = true }));
+            cache[0].SetArchived();
+            cache.WriteCache();
+
+            BDBulletinCache loaded = new BDBulletinCache(false);
+            Assert.Single(loaded.Messages);
+            Assert.Equal(7, loaded[0].PrimaryKey);
+            Assert.Equal("Blast <plan> & notes", loaded[0].Subject);
+            Assert.Equal(new[] { "AU", "EU" }, loaded[0].Regions);
+            Assert.Equal(new DateTime(2030, 1, 1), loaded[0].DateExpiry);
+            Assert.True(loaded[0].Archived);
+            Assert.Empty(new BDBulletinCache(true).Messages);
+        }
+
+        [Fact]
+        public void DamagedBulletinCacheGivesAnEmptyList()
+        {
+            BDBulletinCache cache = new BDBulletinCache(false);
+            cache.AddMessage(new BDBulletinClass { PrimaryKey = 3 });
+            cache.WriteCache();
+            string file = cache.DataFolder + BDBulletinCache._BulletinCache;
+            File.WriteAllText(file, File.ReadAllText(file).Replace("<PrimaryKey>3<", "<PrimaryKey>three<"));
+
+            Assert.Empty(new BDBulletinCache(false).Messages);
+        }
+
+        [Fact]
+        public void InstallationIdIsKeptAcrossLoads()
+        {
+            BDInstallationID first = new BDInstallationID();
+            BDInstallationID second = new BDInstallationID();
+
+            Assert.Equal(first._InstallGUID, second._InstallGUID);
+            Assert.Equal(first.ID, second.ID);
+        }
+
+        [Fact]
+        public void DamagedInstallFileGivesANewId()
+        {
+            BDInstallationID first = new BDInstallationID();
+            File.WriteAllBytes(BDInstallationID.InstallFile(), new byte[64]);
+
+            BDInstallationID second = new BDInstallationID();
+            Assert.True(second.Valid());
+            Assert.NotEqual(first._InstallGUID, second._InstallGUID);
+            Assert.NotEqual(first.ID, second.ID);
         }
 
         [Fact]
