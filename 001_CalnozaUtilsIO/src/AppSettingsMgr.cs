@@ -100,7 +100,7 @@ namespace Calnoza.WinForms
     // The cultures the program has satellite resources for, in sub-folders beside it.
     private static IEnumerable<string> AvailableLanguages()
     {
-      string resources = Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly().Location) + ".resources.dll";
+      string resources = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Name + ".resources.dll";
       foreach (string folder in Directory.GetDirectories(AppDomain.CurrentDomain.BaseDirectory))
       {
         if (File.Exists(Path.Combine(folder, resources)))

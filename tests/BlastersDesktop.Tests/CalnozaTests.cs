@@ -126,6 +126,48 @@ namespace BlastersDesktop.Tests
             Assert.False(((CheckBox)new ucBDPrefs().Controls.Find("chkAlertNewSoftware", true)[0]).Checked);
         }
 
+        private class PrefsModule : IModuleAppSettings
+        {
+            public static readonly PrefsModule Instance = new PrefsModule();
+
+            static PrefsModule()
+            {
+                AppSettingsMgr.RegisterModule(Instance);
+            }
+
+            public ModuleAppSettingsItem[] GetSettingPageNames()
+            {
+                return new[] { new ModuleAppSettingsItem { PageName = "General" } };
+            }
+
+            public IModuleAppSettingsPage CreateSettingsPage(string name)
+            {
+                return new ucBDPrefs();
+            }
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void OptionsDialogStoresThePagesOnlyOnOk(bool ok)
+        {
+            PrefsModule module = PrefsModule.Instance;
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    timer.Stop();
+                    Form dialog = Application.OpenForms[Application.OpenForms.Count - 1];
+                    ((CheckBox)dialog.Controls.Find("chkAlertUpgrades", true)[0]).Checked = false;
+                    ((Button)(ok ? dialog.AcceptButton : dialog.CancelButton)).PerformClick();
+                };
+                timer.Start();
+                Assert.Equal(ok ? DialogResult.OK : DialogResult.Cancel, AppSettingsMgr.EditSettings());
+            }
+            AppUtils.Initialize("Galmevo", "BlastersDesktop");
+            Assert.Equal(!ok, AppUtils.MachineData.asBool("General/ShowUpgradeAlerts", true));
+        }
+
         [Fact]
         public void FormGeometryIsRestoredInTheNextSession()
         {
