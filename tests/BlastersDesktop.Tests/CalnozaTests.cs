@@ -206,6 +206,26 @@ namespace BlastersDesktop.Tests
         }
 
         [Fact]
+        public void DebugLinesAreLoggedOnlyAtDebugLevel()
+        {
+            try
+            {
+                AppUtils.LogDebug("hidden detail");
+                AppUtils.LogError("shown error");
+                LogFile.Instance.DiagnosticLevel = LogLevel.Debug;
+                AppUtils.LogDebug("shown detail");
+            }
+            finally
+            {
+                LogFile.Instance.DiagnosticLevel = LogLevel.Info;
+            }
+            string log = File.ReadAllText(LogFile.Instance.FileName);
+            Assert.DoesNotContain("hidden detail", log);
+            Assert.Contains("shown error", log);
+            Assert.Contains("shown detail", log);
+        }
+
+        [Fact]
         public void Crc32IsTheStandardCrc()
         {
             Assert.Equal(0xCBF43926u, Crc32.Compute(Encoding.ASCII.GetBytes("123456789")));
