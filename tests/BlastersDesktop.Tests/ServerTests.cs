@@ -166,7 +166,7 @@ namespace BlastersDesktop.Tests
             }
             finally
             {
-                Directory.Delete(update.UpdateFolder, true);
+                Directory.Delete(Path.GetDirectoryName(update.UpdateFolder.TrimEnd('/', '\\')), true);
             }
         }
 
@@ -178,7 +178,7 @@ namespace BlastersDesktop.Tests
             config.UpdateCachedFile();
             Assert.True(config.Valid);
             Assert.Equal(new[] { "Blast Planner", "Field Tools", "Vibration Monitor" }, config.Softwares.Select(sw => sw.Name));
-            Assert.Equal("http://" + _StandIn.Address + "/downloads/BlastPlannerSetup.txt", config.Softwares[0].InstallUrl);
+            Assert.Equal("http://" + _StandIn.Address + "/downloads/BlastPlannerSetup.exe", config.Softwares[0].InstallUrl);
             Assert.Equal("Vibration Monitor", config.GetKey("VIBMON").Name);
         }
 
