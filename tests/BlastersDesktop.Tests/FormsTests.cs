@@ -1,15 +1,126 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Galmevo.BlastersDesktop.Classes;
 using Galmevo.BlastersDesktop.Forms;
+using Galmevo.BlastersDeskTop.Forms;
+using Calnoza.WinForms;
+using Galmevo.Utils;
 using Xunit;
 
 namespace BlastersDesktop.Tests
 {
-    public class FormsTests
+    /// <summary>
+    /// The forms and controls of issue 8, the server ones against the server stand-in.
+    /// </summary>
+    public class FormsTests : IClassFixture<ServerTests.StandIn>
     {
+        private static readonly string Repo = FindRepo();
+        private readonly ServerTests.StandIn _Server;
+
+        public FormsTests(ServerTests.StandIn server)
+        {
+            _Server = server;
+        }
+
+        private static string FindRepo()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "BlastersDesktop.sln")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            return dir;
+        }
+
+        /// <summary>
+        /// Points the web services at the server stand-in, in the app data of the test.
+        /// </summary>
+        private void Connect()
+        {
+            AppUtils.MachineData.NavigatePath(WebServiceConnector.SETTINGS_NODE).SetValue("ServerAddress", _Server.Address);
+            UserProfile.Email = "tester@example.com";
+        }
+
+        /// <summary>
+        /// Pumps messages until done() holds, for at most 60 s.
+        /// </summary>
+        private static void WaitFor(Func<bool> done)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!done() && sw.Elapsed.TotalSeconds < 60)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void InstallTabListsTheServedSoftwareAnExternalUserMayInstall()
+        {
+            using (new TempAppData())
+            {
+                Connect();
+                UserProfile.RegionCode = "AUS";
+                var config = new BDConfiguration(false, "en");
+                config.UpdateCachedFile();
+                // No keys on this machine: not a registered (internal) user.
+                var prot = new BDProtection();
+                using (var tab = new ucInstallMgr { Config = config, Protection = prot })
+                {
+                    tab.Initialize();
+                    var grid = (DevExpress.XtraGrid.GridControl)tab.Controls.Find("gridAvailable", true)[0];
+                    var names = ((List<BDSoftware>)grid.DataSource).Select(s => s.Name).ToArray();
+                    // Internal-only Field Tools and Vibration Monitor (not offered in AUS) are left out.
+                    Assert.Equal(new[] { "Blast Planner" }, names);
+                }
+            }
+        }
+
+        [Fact]
+        public void UpdateTaskCopiesThePatchIntoTheProgramFolder()
+        {
+            using (var data = new TempAppData())
+            {
+                Connect();
+                // frmUpdateTask installs into <Program Files>\<TypicalInstall>; Mono has no Program
+                // Files folder, so that is a folder under the root.
+                string app = Path.Combine(data.Root, "Blast Planner");
+                var sw = new BDSoftware
+                {
+                    Name = "Blast Planner", Promotion = "Release", LatestVersion = "3.2.0",
+                    UpdateGuid = "{6F1C2A4E-3B7D-4E58-9A61-2C0D5B8E7F13}",
+                    TypicalLocation = app.TrimStart('/'), VersionedFile = "ChargeTables.xml",
+                };
+                // UpdateFolderOnly runs the update installer from the running program's folder.
+                string installer = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "UpdateInstaller.exe");
+                bool copied = !File.Exists(installer);
+                if (copied)
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateInstaller.exe"), installer);
+                var config = new BDConfiguration();
+                try
+                {
+                    using (var task = new frmUpdateTask { Software = sw, Config = config, Protection = new BDProtection() })
+                    {
+                        task.Show();
+                        var close = (Button)task.Controls.Find("btnClose", true)[0];
+                        WaitFor(() => close.Visible);
+                        Assert.True(File.Exists(Path.Combine(app, "ChargeTables.xml")));
+                        Assert.True(File.Exists(Path.Combine(app, "Docs", "ReadMe.txt")));
+                        Assert.Equal(app, config.InstalledSoftwares.Single().Location.Replace('\\', '/'));
+                        close.PerformClick();
+                    }
+                }
+                finally
+                {
+                    if (copied)
+                        File.Delete(installer);
+                    Directory.Delete(Path.Combine(Path.GetTempPath(), "Galmevo", "Updater", sw.UpdateGuid), true);
+                }
+            }
+        }
+
         [Fact]
         public void BulletinEditorWritesTheEditsIntoTheBulletin()
         {
@@ -54,6 +165,18 @@ namespace BlastersDesktop.Tests
                 // No new document chosen: nothing to upload.
                 Assert.Equal("", attachment);
             }
+        }
+
+        [Theory]
+        [InlineData("Setup.ico", "")]
+        [InlineData("", "Setup.exe")]
+        public void InstalledSoftwareTakesItsSmallestAndLargestIcon(string iconFile, string processName)
+        {
+            string folder = Path.Combine(Repo, "stubs", "Setup", iconFile != "" ? "" : Path.Combine("bin", "Debug", "net48"));
+            var inst = new BDInstalledSoftware { Location = folder, Software = new BDSoftware { IconFile = iconFile, ProcessName = processName } };
+            inst.UpdateIcons();
+            Assert.Equal(16, inst.SmallIcon.Height);
+            Assert.Equal(48, inst.LargeIcon.Height);
         }
     }
 }
