@@ -35,9 +35,6 @@ namespace Galmevo.BlastersDesktop.Forms
             // labPage
             // 
             this.labPage.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-            this.labPage.Appearance.Options.UseTextOptions = true;
-            this.labPage.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
-            this.labPage.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
             this.labPage.Location = new System.Drawing.Point(298, 429);
             this.labPage.Name = "labPage";
             this.labPage.Size = new System.Drawing.Size(64, 13);
@@ -56,9 +53,6 @@ namespace Galmevo.BlastersDesktop.Forms
             // 
             // frmPagedBrowser
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(660, 459);
             this.Controls.Add(this.btnPrev);
             this.Controls.Add(this.labPage);
             this.Controls.Add(this.btnNext);

@@ -41,6 +41,13 @@ namespace Galmevo.BlastersDesktop.Forms
         public frmPagedBrowser()
         {
             InitializeComponent();
+            // The page buttons go on the row of the inherited buttons, centred, wherever the
+            // base form's scaling put that row.
+            Control row = Controls["btnOpen"];
+            int centre = ClientSize.Width / 2;
+            btnPrev.Location = new System.Drawing.Point(centre - labPage.Width / 2 - 6 - btnPrev.Width, row.Top);
+            labPage.Location = new System.Drawing.Point(centre - labPage.Width / 2, row.Top + (row.Height - labPage.Height) / 2);
+            btnNext.Location = new System.Drawing.Point(centre + labPage.Width / 2 + 6, row.Top);
         }
 
         private void ShowPage(int page)
