@@ -8,6 +8,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 
 static class Updater
 {
@@ -19,13 +20,18 @@ static class Updater
         if (args.Length == 1 && args[0].Contains("|"))
         {
             parts = args[0].Trim('"').Split('|');
+            // Polled: the program is not a child of this process, which Mono cannot wait for.
             try
             {
-                Process.GetProcessById(int.Parse(parts[0])).WaitForExit();
+                while (true)
+                {
+                    Process.GetProcessById(int.Parse(parts[0])).Dispose();
+                    Thread.Sleep(200);
+                }
             }
             catch (ArgumentException)
             {
-                // already ended
+                // ended
             }
             updateFolder = Clean(parts[1]);
             appFolder = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
