@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml;
 
@@ -68,17 +69,44 @@ namespace Galmevo.Utils
 
         public static bool CheckBDIsRunning()
         {
-            return Process.GetProcessesByName(BD_PROCESSNAME).Length > 0;
+            return BDProcesses().Length > 0;
         }
 
         /// <summary>
-        /// Brings the running desktop to the front, so the user can activate there.
+        /// Brings the running desktop to the front, so the user can activate there (Mono has no
+        /// SetForegroundWindow: there the desktop stays where it is).
         /// </summary>
         public static void OpenBlastersDesktop()
         {
-            foreach (Process p in Process.GetProcessesByName(BD_PROCESSNAME))
+            foreach (Process p in BDProcesses())
             {
-                SetForegroundWindow(p.MainWindowHandle);
+                try
+                {
+                    SetForegroundWindow(p.MainWindowHandle);
+                }
+                catch (EntryPointNotFoundException)
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// Under Mono the desktop's process is mono, with BlastersDesktop.exe on its command line.
+        /// </summary>
+        private static Process[] BDProcesses()
+        {
+            return Process.GetProcesses().Where(p => p.ProcessName == BD_PROCESSNAME || CommandLine(p).Contains(BD_PROCESSNAME + ".exe")).ToArray();
+        }
+
+        private static string CommandLine(Process p)
+        {
+            try
+            {
+                return File.ReadAllText("/proc/" + p.Id + "/cmdline");
+            }
+            catch (Exception)
+            {
+                return "";
             }
         }
     }
