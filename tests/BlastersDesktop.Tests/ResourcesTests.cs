@@ -4,6 +4,8 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Calnoza.WinForms;
+using Galmevo.BlastersDesktop;
+using Galmevo.BlastersDesktop.Forms;
 using Galmevo.Utils;
 using Galmevo.Utils.Forms;
 using Xunit;
@@ -29,8 +31,8 @@ namespace BlastersDesktop.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "bd-profile-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            string saved = Environment.GetEnvironmentVariable("XDG_DATA_DIRS");
-            Environment.SetEnvironmentVariable("XDG_DATA_DIRS", folder);
+            string saved = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
             try
             {
                 var data = new UserProfileData { FirstName = "Ann", LastName = "Lee", Email = "ann.lee@example.com", Organisation = "Quarry Ltd", RegionCode = "vt00000000024253" };
@@ -44,7 +46,7 @@ namespace BlastersDesktop.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("XDG_DATA_DIRS", saved);
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", saved);
                 Directory.Delete(folder, true);
             }
         }
@@ -55,11 +57,27 @@ namespace BlastersDesktop.Tests
             using (var form = new frmUserProfileDlg())
             {
                 form.Show();
-                Application.DoEvents();
                 Control ok = form.Controls["btnOK"], first = form.Controls["txtFirstName"];
                 Assert.Equal("OK", ok.Text);
                 Assert.True(ok.Bottom <= form.ClientSize.Height && first.Top > form.Controls["lblEnterProfile"].Bottom);
                 form.Close();
+            }
+        }
+
+        [Fact]
+        public void FormsWithResourceFilesAreBuiltFromThem()
+        {
+            using (new TempAppData())
+            using (var main = new frmMainForm())
+            using (var protection = new frmProtectionDlg())
+            using (var connector = new ucBDServiceConnector())
+            {
+                Assert.NotNull(main.Icon);
+                Control tabs = protection.Controls["nk"];
+                Assert.Equal(DockStyle.Fill, tabs.Dock);
+                Assert.Equal("Status", tabs.Controls["nr"].Text);
+                Assert.Equal("Refresh", tabs.Controls["nr"].Controls["qo"].Text);
+                Assert.Equal("Test connection", connector.Controls["btnTestConnection"].Text);
             }
         }
     }
