@@ -52,26 +52,18 @@ namespace BlastersDesktop.Tests
         }
 
         [Fact]
-        public void UserProfileDialogOpensLaidOutFromItsResources()
-        {
-            using (var form = new frmUserProfileDlg())
-            {
-                form.Show();
-                Control ok = form.Controls["btnOK"], first = form.Controls["txtFirstName"];
-                Assert.Equal("OK", ok.Text);
-                Assert.True(ok.Bottom <= form.ClientSize.Height && first.Top > form.Controls["lblEnterProfile"].Bottom);
-                form.Close();
-            }
-        }
-
-        [Fact]
         public void FormsWithResourceFilesAreBuiltFromThem()
         {
             using (new TempAppData())
             using (var main = new frmMainForm())
             using (var protection = new frmProtectionDlg())
             using (var connector = new ucBDServiceConnector())
+            using (var profile = new frmUserProfileDlg())
             {
+                profile.Show();
+                Control ok = profile.Controls["btnOK"], first = profile.Controls["txtFirstName"];
+                Assert.Equal("OK", ok.Text);
+                Assert.True(ok.Bottom <= profile.ClientSize.Height && first.Top > profile.Controls["lblEnterProfile"].Bottom);
                 Assert.NotNull(main.Icon);
                 Control tabs = protection.Controls["nk"];
                 Assert.Equal(DockStyle.Fill, tabs.Dock);
