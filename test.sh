@@ -3,7 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 missing=""
-command -v mono >/dev/null && command -v csc >/dev/null || missing="$missing mono-devel"
+command -v mono >/dev/null && command -v mcs >/dev/null || missing="$missing mono-devel"
 command -v xvfb-run >/dev/null || missing="$missing xvfb"
 command -v xauth >/dev/null || missing="$missing xauth"
 if [ -n "$missing" ]; then
@@ -12,9 +12,11 @@ fi
 dotnet build BlastersDesktop.sln -nologo -v q -c Debug
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 export MONO_IOMAP=all
+log=$(mktemp)
 set +e
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/BlastersDesktop.Tests/bin/Debug/net48/BlastersDesktop.Tests.dll -noshadow -parallel none | tee /tmp/blastersdesktop-tests.log
+  tests/BlastersDesktop.Tests/bin/Debug/net48/BlastersDesktop.Tests.dll -noshadow -parallel none | tee "$log"
 rc=${PIPESTATUS[0]}
-awk '/Total:/ { gsub(",", ""); t=$3; f=$7+$5; print "tests: " t-f-$9 " passed, " f " failed" }' /tmp/blastersdesktop-tests.log
+awk '/Total:/ { gsub(",", ""); t=$3; f=$7+$5; print "tests: " t-f-$9 " passed, " f " failed" }' "$log"
+rm -f "$log"
 exit $rc

@@ -20,9 +20,16 @@ namespace Calnoza.WinForms
       return path.TrimEnd(Path.DirectorySeparatorChar);
     }
 
+    // Mono gives no Program Files folder on Unix; there programs go to "<local application data>\Programs",
+    // where BDConfiguration also looks for per-user installs.
     public static string GetSpecialFolder(WindowsConstants.CSIDL csidl)
     {
-      return Environment.GetFolderPath((Environment.SpecialFolder)csidl).TrimEnd(Path.DirectorySeparatorChar);
+      string path = Environment.GetFolderPath((Environment.SpecialFolder)csidl);
+      if (path == "" && csidl == WindowsConstants.CSIDL.CSIDL_PROGRAM_FILES)
+      {
+        path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Programs");
+      }
+      return path.TrimEnd(Path.DirectorySeparatorChar);
     }
 
     // On Unix Mono counts membership of the root group as the administrator role.

@@ -41,8 +41,7 @@ static class Setup
         }
 
         string[] p = Encoding.UTF8.GetString(self, at + Marker.Length, self.Length - at - Marker.Length).Trim().Split('|');
-        // Built as the program builds it (CalnozaWinUtils.GetSpecialFolder + "\\" + TypicalInstall); with
-        // no Program Files folder (Mono on Unix) that is a folder under the root.
+        // Built as the program builds it (CalnozaWinUtils.GetSpecialFolder + "\\" + TypicalInstall).
         string folder = (ProgramFiles() + "\\" + p[0]).Replace('\\', Path.DirectorySeparatorChar);
         try
         {
@@ -63,8 +62,12 @@ static class Setup
         return 0;
     }
 
+    // As CalnozaWinUtils.GetSpecialFolder: with no Program Files folder (Mono on Unix), <local application data>/Programs.
     static string ProgramFiles()
     {
-        return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles).TrimEnd(Path.DirectorySeparatorChar);
+        string path = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+        if (path == "")
+            path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Programs");
+        return path.TrimEnd(Path.DirectorySeparatorChar);
     }
 }
