@@ -9,8 +9,10 @@ using System.Windows.Forms;
 using Calnoza.Utils;
 using Calnoza.Utils.IO;
 using Calnoza.WinForms;
+using Galmevo.BlastersDesktop.BMSDesktop;
 using Galmevo.BlastersDesktop.Classes;
 using Galmevo.BlastersDesktop.Forms;
+using Galmevo.Utils;
 using Xunit;
 
 namespace BlastersDesktop.Tests
@@ -58,6 +60,58 @@ namespace BlastersDesktop.Tests
         }
 
         [Fact]
+        public void BulletinCacheIsReadBack()
+        {
+            BDBulletinCache cache = new BDBulletinCache(false);
+            cache.AddMessage(new BDBulletinClass(new MessageChunk { pkey = 7, subject = "Blast <plan> & notes", regions = new[] { "AU", "EU" }, dateExpiry = new DateTime(2030, 1, 1), publish = true }));
+            cache[0].SetArchived();
+            cache.WriteCache();
+
+            BDBulletinCache loaded = new BDBulletinCache(false);
+            Assert.Single(loaded.Messages);
+            Assert.Equal(7, loaded[0].PrimaryKey);
+            Assert.Equal("Blast <plan> & notes", loaded[0].Subject);
+            Assert.Equal(new[] { "AU", "EU" }, loaded[0].Regions);
+            Assert.Equal(new DateTime(2030, 1, 1), loaded[0].DateExpiry);
+            Assert.True(loaded[0].Archived);
+            Assert.Empty(new BDBulletinCache(true).Messages);
+        }
+
+        [Fact]
+        public void DamagedBulletinCacheGivesAnEmptyList()
+        {
+            BDBulletinCache cache = new BDBulletinCache(false);
+            cache.AddMessage(new BDBulletinClass { PrimaryKey = 3 });
+            cache.WriteCache();
+            string file = cache.DataFolder + BDBulletinCache._BulletinCache;
+            File.WriteAllText(file, File.ReadAllText(file).Replace("<PrimaryKey>3<", "<PrimaryKey>three<"));
+
+            Assert.Empty(new BDBulletinCache(false).Messages);
+        }
+
+        [Fact]
+        public void InstallationIdIsKeptAcrossLoads()
+        {
+            BDInstallationID first = new BDInstallationID();
+            BDInstallationID second = new BDInstallationID();
+
+            Assert.Equal(first._InstallGUID, second._InstallGUID);
+            Assert.Equal(first.ID, second.ID);
+        }
+
+        [Fact]
+        public void DamagedInstallFileGivesANewId()
+        {
+            BDInstallationID first = new BDInstallationID();
+            File.WriteAllBytes(BDInstallationID.InstallFile(), new byte[64]);
+
+            BDInstallationID second = new BDInstallationID();
+            Assert.True(second.Valid());
+            Assert.NotEqual(first._InstallGUID, second._InstallGUID);
+            Assert.NotEqual(first.ID, second.ID);
+        }
+
+        [Fact]
         public void OptionsPageChoicesAreReadBackAfterRestart()
         {
             ucBDPrefs page = new ucBDPrefs();
@@ -70,6 +124,48 @@ namespace BlastersDesktop.Tests
             Assert.False(AppUtils.MachineData.asBool("General/ShowNewSoftwareAlerts", true));
             Assert.True(AppUtils.MachineData.asBool("General/ShowUpgradeAlerts", true));
             Assert.False(((CheckBox)new ucBDPrefs().Controls.Find("chkAlertNewSoftware", true)[0]).Checked);
+        }
+
+        private class PrefsModule : IModuleAppSettings
+        {
+            public static readonly PrefsModule Instance = new PrefsModule();
+
+            static PrefsModule()
+            {
+                AppSettingsMgr.RegisterModule(Instance);
+            }
+
+            public ModuleAppSettingsItem[] GetSettingPageNames()
+            {
+                return new[] { new ModuleAppSettingsItem { PageName = "General" } };
+            }
+
+            public IModuleAppSettingsPage CreateSettingsPage(string name)
+            {
+                return new ucBDPrefs();
+            }
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void OptionsDialogStoresThePagesOnlyOnOk(bool ok)
+        {
+            PrefsModule module = PrefsModule.Instance;
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    timer.Stop();
+                    Form dialog = Application.OpenForms[Application.OpenForms.Count - 1];
+                    ((CheckBox)dialog.Controls.Find("chkAlertUpgrades", true)[0]).Checked = false;
+                    ((Button)(ok ? dialog.AcceptButton : dialog.CancelButton)).PerformClick();
+                };
+                timer.Start();
+                Assert.Equal(ok ? DialogResult.OK : DialogResult.Cancel, AppSettingsMgr.EditSettings());
+            }
+            AppUtils.Initialize("Galmevo", "BlastersDesktop");
+            Assert.Equal(!ok, AppUtils.MachineData.asBool("General/ShowUpgradeAlerts", true));
         }
 
         [Fact]
@@ -107,6 +203,26 @@ namespace BlastersDesktop.Tests
             bulletins.Sort(new DynamicComparer<BDBulletinClass>("Archived ASC, PrimaryKey DESC"));
 
             Assert.Equal(new[] { 5, 2, 9, 8 }, bulletins.Select(b => b.PrimaryKey));
+        }
+
+        [Fact]
+        public void DebugLinesAreLoggedOnlyAtDebugLevel()
+        {
+            try
+            {
+                AppUtils.LogDebug("hidden detail");
+                AppUtils.LogError("shown error");
+                LogFile.Instance.DiagnosticLevel = LogLevel.Debug;
+                AppUtils.LogDebug("shown detail");
+            }
+            finally
+            {
+                LogFile.Instance.DiagnosticLevel = LogLevel.Info;
+            }
+            string log = File.ReadAllText(LogFile.Instance.FileName);
+            Assert.DoesNotContain("hidden detail", log);
+            Assert.Contains("shown error", log);
+            Assert.Contains("shown detail", log);
         }
 
         [Fact]
