@@ -84,14 +84,13 @@ namespace BlastersDesktop.Tests
             using (var data = new TempAppData())
             {
                 Connect();
-                // frmUpdateTask installs into <Program Files>\<TypicalInstall>; Mono has no Program
-                // Files folder, so that is a folder under the root.
-                string app = Path.Combine(data.Root, "Blast Planner");
+                // frmUpdateTask installs into <Program Files>\<TypicalInstall>, here in the test's app data.
+                string app = Path.Combine(CalnozaWinUtils.GetSpecialFolder(Calnoza.Utils.WindowsConstants.CSIDL.CSIDL_PROGRAM_FILES), "Blast Planner");
                 var sw = new BDSoftware
                 {
                     Name = "Blast Planner", Promotion = "Release", LatestVersion = "3.2.0",
                     UpdateGuid = "{6F1C2A4E-3B7D-4E58-9A61-2C0D5B8E7F13}",
-                    TypicalLocation = app.TrimStart('/'), VersionedFile = "ChargeTables.xml",
+                    TypicalLocation = "Blast Planner", VersionedFile = "ChargeTables.xml",
                 };
                 // UpdateFolderOnly runs the update installer from the running program's folder.
                 string installer = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "UpdateInstaller.exe");
