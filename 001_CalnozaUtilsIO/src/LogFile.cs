@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 
 namespace Calnoza.Utils.IO
@@ -45,12 +44,12 @@ namespace Calnoza.Utils.IO
     // Opens the log in the desktop's viewer for its file type.
     public void OpenFile()
     {
-      Process.Start(FileName);
+      CalnozaUtils.OpenDocument(FileName);
     }
 
     public void OpenFolder()
     {
-      Process.Start(Path.GetDirectoryName(FileName));
+      CalnozaUtils.OpenDocument(Path.GetDirectoryName(FileName));
     }
   }
 }

@@ -19,6 +19,8 @@ namespace Galmevo.BlastersDesktop
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An error in a menu or button handler is logged and shown on the status bar; the program goes on.
+            Application.ThreadException += (sender, e) => AppUtils.LogException(e.Exception);
 
             AppUtils.Initialize("Galmevo", "BlastersDesktop");
             // The main window's Debug menu item keeps its choice in the machine data.

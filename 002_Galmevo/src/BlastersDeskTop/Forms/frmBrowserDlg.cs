@@ -1,5 +1,5 @@
 using System;
-using System.Diagnostics;
+using Calnoza.Utils;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -73,7 +73,7 @@ namespace Galmevo.BlastersDesktop.Forms
         {
             try
             {
-                Process.Start(_FileName);
+                CalnozaUtils.OpenDocument(_FileName);
             }
             catch (Exception ex)
             {
