@@ -422,7 +422,7 @@ namespace Galmevo.BlastersDesktop
             // bulletins are cached per region.
             string oldRC = Galmevo.Utils.UserProfile.RegionCode;
 
-            if (frmUserProfileDlg.Execute(null, Galmevo.Utils.UserProfile.Data, true))
+            if (frmUserProfileDlg.Execute(null, Galmevo.Utils.UserProfile.Data, false))
             {
                 // The profile is saved locally before the server call, so a server failure leaves
                 // the local profile changed.
