@@ -45,7 +45,7 @@ namespace Galmevo.BlastersDesktop.Forms
                 frm.cmbVisibility.SelectedIndex = Math.Min(Math.Max(msg.IsInternal, 0), 2);
                 frm.chkPublish.Checked = msg.IsPublished;
                 frm.txtAttachment.Text = attachmentName;
-                frm.btnView.Enabled = File.Exists(dataFolder + msg.BulletinFile());
+                frm.btnView.Enabled = File.Exists(attachmentName) || File.Exists(dataFolder + msg.BulletinFile());
                 frm.btnOK.Enabled = !viewOnly;
 
                 if (frm.ShowDialog(owner) != DialogResult.OK)
