@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Calnoza.WinForms;
+using Galmevo.BlastersDesktop;
+using Galmevo.BlastersDesktop.Classes;
+using Galmevo.BlastersDesktop.Forms;
+using Galmevo.BlastersDeskTop.Forms;
+using Galmevo.Utils;
+using Xunit;
+
+namespace BlastersDesktop.Tests
+{
+    /// <summary>
+    /// The main window's bulletin bar, its window messages and the install tab's upgrade, against the server stand-in.
+    /// </summary>
+    public class MainWindowTests : IClassFixture<ServerTests.StandIn>
+    {
+        public MainWindowTests(ServerTests.StandIn standIn)
+        {
+            AppUtils.MachineData.NavigatePath(WebServiceConnector.SETTINGS_NODE).SetValue("ServerAddress", standIn.Address);
+            UserProfile.Email = "user@example.com";
+            UserProfile.RegionCode = "vt00000000024193";
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private static MenuStrip FindMenu(Control control)
+        {
+            return control as MenuStrip ?? control.Controls.Cast<Control>().Select(FindMenu).FirstOrDefault(m => m != null);
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!done() && sw.Elapsed.TotalSeconds < 60)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        private static void WithMainWindow(Action<frmMainForm> action)
+        {
+            using (var tray = new BDTrayApp())
+            {
+                // The start's alert pass brings the configuration cache up to date first.
+                tray.Start();
+                Application.DoEvents();
+                try { action(tray.MainForm); }
+                finally { tray.ExitThread(); AppUtils.MainForm = null; }
+            }
+        }
+
+        [Fact]
+        public void BulletinBarStepsThroughTheBulletinsAndWrapsAround()
+        {
+            WithMainWindow(main =>
+            {
+                var bulletin = new BDBulletinClass { Subject = "Site visit", FileID = Guid.NewGuid().ToString(), FileType = ".txt", Regions = new[] { "WORLD" }, IsPublished = true, DateExpiry = DateTime.Now.AddDays(7) };
+                BDServiceConnector.WebService.SetMessage(Environment.MachineName, UserProfile.Email, bulletin.ToMessageChunk(), Encoding.UTF8.GetBytes("Visit on Monday"));
+                FindMenu(main).Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                    .Single(i => i.Text == "Check for new bulletins").PerformClick();
+                Control bar = Find<Control>(main, "labBulletinClick");
+                string first = bar.Text;
+                Assert.Equal("Click here for \"Site visit\"", first);
+                Assert.True(Find<Control>(main, "labNew").Visible);
+
+                Find<Button>(main, "btnNext").PerformClick();
+                string second = bar.Text;
+                Assert.NotEqual(first, second);
+                Find<Button>(main, "btnNext").PerformClick();
+                Assert.Equal(first, bar.Text);
+                Find<Button>(main, "btnPrev").PerformClick();
+                Assert.Equal(second, bar.Text);
+            });
+        }
+
+        [Fact]
+        public void PostedMessagesReloadTheConfigurationAndTheAvailableSoftware()
+        {
+            WithMainWindow(main =>
+            {
+                var available = Find<DevExpress.XtraGrid.GridControl>(main, "gridAvailable");
+                Assert.NotEmpty((List<BDSoftware>)available.DataSource);
+                main.Config.Softwares.Clear();
+                ucProductKeyMgr.PostMessage(main.Handle, frmMainForm.WMUSER_UPDATEAVAILABLESOFT, 0, 0);
+                WaitFor(() => ((List<BDSoftware>)available.DataSource).Count == 0);
+                Assert.Empty((List<BDSoftware>)available.DataSource);
+
+                BDConfiguration old = main.Config;
+                ucProductKeyMgr.PostMessage(main.Handle, frmMainForm.WMUSER_UPDATECONFIG, 0, 0);
+                WaitFor(() => main.Config != old);
+                Assert.NotSame(old, main.Config);
+            });
+        }
+
+        [Fact]
+        public void UpgradeShowsTheNewVersionWhenTheInstallWindowCloses()
+        {
+            string folder = Path.Combine(CalnozaWinUtils.GetSpecialFolder(Calnoza.Utils.WindowsConstants.CSIDL.CSIDL_PROGRAM_FILES), "Galmevo", "Blast Planner");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "version.txt"), "3.1.0\n");
+            try
+            {
+                var config = new BDConfiguration(false, "en");
+                config.UpdateCachedFile();
+                var prot = new BDProtection();
+                using (var tab = new ucInstallMgr { Config = config, Protection = prot })
+                {
+                    tab.Initialize();
+                    BDInstalledSoftware installed = config.InstalledSoftwares.Single();
+                    Assert.True(installed.Upgradable);
+                    Assert.True(installed.Software.Install(config, prot));
+                    var task = Application.OpenForms.OfType<frmInstallTask>().Single();
+                    var close = Find<Button>(task, "btnClose");
+                    WaitFor(() => close.Visible);
+                    close.PerformClick();
+                    Application.DoEvents();
+                    Assert.Equal("3.2.0", config.InstalledSoftwares.Single().Version);
+                    Assert.False(config.InstalledSoftwares.Single().Upgradable);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
