@@ -103,6 +103,33 @@ namespace BlastersDesktop.Tests
         }
 
         [Fact]
+        public void DoubleClickOnAnApplicationStartsItInItsFolder()
+        {
+            string folder = Path.Combine(CalnozaWinUtils.GetSpecialFolder(Calnoza.Utils.WindowsConstants.CSIDL.CSIDL_PROGRAM_FILES), "Galmevo", "Blast Planner");
+            string started = Path.Combine(folder, "started.txt");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "version.txt"), "3.2.0\n");
+            File.WriteAllText(Path.Combine(folder, "BlastPlanner.exe"), "#!/bin/sh\npwd > started.txt\n");
+            Process.Start("chmod", "+x \"" + Path.Combine(folder, "BlastPlanner.exe") + "\"").WaitForExit();
+            try
+            {
+                WithMainWindow(main =>
+                {
+                    main.SetContext(2);
+                    var list = Find<ListView>(main, "listView1");
+                    list.Items[0].Selected = true;
+                    typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+                    WaitFor(() => File.Exists(started) && new FileInfo(started).Length > 0);
+                    Assert.Equal(folder, File.ReadAllText(started).Trim());
+                });
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void UpgradeShowsTheNewVersionWhenTheInstallWindowCloses()
         {
             string folder = Path.Combine(CalnozaWinUtils.GetSpecialFolder(Calnoza.Utils.WindowsConstants.CSIDL.CSIDL_PROGRAM_FILES), "Galmevo", "Blast Planner");
