@@ -32,6 +32,12 @@ namespace BlastersDesktop.Tests
             return (T)parent.Controls.Find(name, true).Single();
         }
 
+        private static void ClickMenu(Form form, string caption)
+        {
+            FindMenu(form).Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                .Single(i => i.Text == caption).PerformClick();
+        }
+
         private static MenuStrip FindMenu(Control control)
         {
             return control as MenuStrip ?? control.Controls.Cast<Control>().Select(FindMenu).FirstOrDefault(m => m != null);
@@ -66,8 +72,7 @@ namespace BlastersDesktop.Tests
             {
                 var bulletin = new BDBulletinClass { Subject = "Site visit", FileID = Guid.NewGuid().ToString(), FileType = ".txt", Regions = new[] { "WORLD" }, IsPublished = true, DateExpiry = DateTime.Now.AddDays(7) };
                 BDServiceConnector.WebService.SetMessage(Environment.MachineName, UserProfile.Email, bulletin.ToMessageChunk(), Encoding.UTF8.GetBytes("Visit on Monday"));
-                FindMenu(main).Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
-                    .Single(i => i.Text == "Check for new bulletins").PerformClick();
+                ClickMenu(main, "Check for new bulletins");
                 Control bar = Find<Control>(main, "labBulletinClick");
                 string first = bar.Text;
                 Assert.Equal("Click here for \"Site visit\"", first);
@@ -80,6 +85,28 @@ namespace BlastersDesktop.Tests
                 Assert.Equal(first, bar.Text);
                 Find<Button>(main, "btnPrev").PerformClick();
                 Assert.Equal(second, bar.Text);
+            });
+        }
+
+        [Fact]
+        public void ClearBulletinCacheEmptiesTheFolderAndDownloadsTheBulletinsAgain()
+        {
+            WithMainWindow(main =>
+            {
+                string stray = new BDBulletinCache(false).DataFolder + "stray.txt";
+                File.WriteAllText(stray, "old");
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    timer.Stop();
+                    box.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                ClickMenu(main, "Clear bulletin cache");
+                Assert.False(File.Exists(stray));
+                Assert.StartsWith("Click here for \"", Find<Control>(main, "labBulletinClick").Text);
             });
         }
 
