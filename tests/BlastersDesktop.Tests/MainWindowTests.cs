@@ -61,7 +61,7 @@ namespace BlastersDesktop.Tests
                 tray.Start();
                 Application.DoEvents();
                 try { action(tray.MainForm); }
-                finally { tray.ExitThread(); AppUtils.MainForm = null; }
+                finally { tray.ExitThread(); }
             }
         }
 

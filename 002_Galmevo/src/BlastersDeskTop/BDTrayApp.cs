@@ -160,7 +160,6 @@ namespace Galmevo.BlastersDesktop
             _TrayIcon.Visible = false;
             if (_MainForm != null)
             {
-                _MainForm.FormClosed -= MainForm_FormClosed;
                 _MainForm.Close();
             }
             base.ExitThreadCore();
