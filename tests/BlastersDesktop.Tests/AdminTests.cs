@@ -230,6 +230,20 @@ namespace BlastersDesktop.Tests
                 });
         }
 
+        // Refresh lists the bulletins added on the server since the last sync.
+        [Fact]
+        public void RefreshListsBulletinsAddedElsewhere()
+        {
+            Admin(a =>
+            {
+                var m = new BDBulletinClass { Subject = "From another desk", FileID = Guid.NewGuid().ToString(), FileType = ".txt", Regions = new[] { "WORLD" } };
+                int key = BDServiceConnector.WebService.SetMessage(Environment.MachineName, UserProfile.Email, m.ToMessageChunk(), new byte[1]);
+                Assert.Equal(-1, Row(a, key));
+                Click(a, "btnRefresh");
+                Assert.NotEqual(-1, Row(a, key));
+            });
+        }
+
         // Show... fetches the bulletin's document from the server into the viewer.
         [Fact]
         public void BulletinContentIsShown()
