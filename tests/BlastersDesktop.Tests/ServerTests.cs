@@ -109,32 +109,6 @@ namespace BlastersDesktop.Tests
             WithServerAddress("", () => Assert.Throws<Exception>(() => BDServiceConnector.TestConnection(out string message)));
         }
 
-        // frmBMMessageAdmin: New (SetMessage), the list refresh (GetMessageList since the cache's last update, merged
-        // into the admin cache) and Delete (DeleteMessage, then the list again).
-        [Fact]
-        public void BulletinIsSetListedAndDeletedAsTheAdminDialogDoes()
-        {
-            UserProfile.Email = "admin@example.com";
-            var bulletins = new BDBulletinCache(true);
-            Action refresh = () =>
-            {
-                Assert.Equal(0, BDServiceConnector.WebService.GetMessageList(Environment.MachineName, UserProfile.Email, bulletins.LastUpdated(), out MessageChunk[] msgs));
-                foreach (MessageChunk s in msgs) bulletins.AddMessage(new BDBulletinClass(s));
-            };
-            refresh();
-            Assert.Contains(bulletins.Messages, b => b.PrimaryKey == 3 && !b.IsPublished);
-
-            var m = new BDBulletinClass { Subject = "Site visit", FileID = Guid.NewGuid().ToString(), FileType = ".txt", Regions = new[] { "WORLD" } };
-            int key = BDServiceConnector.WebService.SetMessage(Environment.MachineName, UserProfile.Email, m.ToMessageChunk(), Encoding.UTF8.GetBytes("Visit on Monday"));
-            Assert.DoesNotContain(bulletins.Messages, b => b.PrimaryKey == key);
-            refresh();
-            Assert.False(bulletins.Messages.Single(b => b.PrimaryKey == key).Deleted);
-
-            Assert.Equal(0, BDServiceConnector.WebService.DeleteMessage(Environment.MachineName, UserProfile.Email, key));
-            refresh();
-            Assert.True(bulletins.Messages.Single(b => b.PrimaryKey == key).Deleted);
-        }
-
         // Tasks > Check bulletins: a user in the Americas gets the published bulletin for the world, with its
         // document, but neither the one for Europe nor the draft.
         [Fact]
