@@ -114,6 +114,11 @@ namespace BlastersDesktop.Tests
                     if (admin == null)
                         return;
                     Form top = open.Last();
+                    if (error != null)
+                    {
+                        top.Close();  // after a failed step the open dialogs close one a tick, the admin dialog last
+                        return;
+                    }
                     try
                     {
                         if (top.GetType().Name == "MessageBoxForm")
@@ -122,7 +127,9 @@ namespace BlastersDesktop.Tests
                         {
                             var dialog = Field(admin, admin.GetType(), "openFileDialog1");
                             ((ComboBox)Field(dialog, typeof(FileDialog), "fileNameComboBox")).Text = _File;
-                            ((Button)Field(dialog, typeof(FileDialog), "openSaveButton")).PerformClick();
+                            // Posted, so that a box the file dialog opens in turn is answered by a later tick.
+                            var openSave = (Button)Field(dialog, typeof(FileDialog), "openSaveButton");
+                            top.BeginInvoke((Action)openSave.PerformClick);
                         }
                         else if (top is frmBDNewMessage)
                         {
@@ -147,9 +154,7 @@ namespace BlastersDesktop.Tests
                     }
                     catch (Exception ex)
                     {
-                        error = error ?? ex;
-                        top.Close();
-                        admin.Close();
+                        error = ex;
                     }
                 };
                 timer.Tick += tick;
