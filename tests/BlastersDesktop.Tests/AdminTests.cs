@@ -17,6 +17,7 @@ using Galmevo.BlastersDesktop.Forms;
 using Galmevo.Utils;
 using Galmevo.Utils.Forms;
 using Xunit;
+using static BlastersDesktop.Tests.Ui;
 
 namespace BlastersDesktop.Tests
 {
@@ -42,16 +43,6 @@ namespace BlastersDesktop.Tests
             UserProfile.LastName = "Admin";
             UserProfile.Organisation = "Quarry Ltd";
             UserProfile.RegionCode = "vt00000000024193";
-        }
-
-        private static T Find<T>(Control control, string name) where T : Control
-        {
-            return (T)control.Controls.Find(name, true)[0];
-        }
-
-        private static MenuStrip Menu(Control control)
-        {
-            return control as MenuStrip ?? control.Controls.Cast<Control>().Select(Menu).FirstOrDefault(m => m != null);
         }
 
         private static object Field(object o, Type type, string name)
@@ -278,8 +269,8 @@ namespace BlastersDesktop.Tests
                     Find<Button>(dlg, "btnOK").PerformClick();
                 };
                 timer.Start();
-                Menu(tray.MainForm).Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Text == "Profile..").PerformClick();
-                tray.MainForm.Close();
+                ClickMenu(tray.MainWindow, "Profile..");
+                tray.MainWindow.Close();
             }
             string profile = File.ReadAllText(Path.Combine(_StandIn.Data, "profiles", "admin@example.com.xml"));
             Assert.Contains("<organisation>Blast Co</organisation>", profile);

@@ -12,6 +12,7 @@ using Galmevo.BlastersDesktop.Forms;
 using Galmevo.BlastersDeskTop.Forms;
 using Galmevo.Utils;
 using Xunit;
+using static BlastersDesktop.Tests.Ui;
 
 namespace BlastersDesktop.Tests
 {
@@ -25,22 +26,6 @@ namespace BlastersDesktop.Tests
             AppUtils.MachineData.NavigatePath(WebServiceConnector.SETTINGS_NODE).SetValue("ServerAddress", standIn.Address);
             UserProfile.Email = "user@example.com";
             UserProfile.RegionCode = "vt00000000024193";
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static void ClickMenu(Form form, string caption)
-        {
-            FindMenu(form).Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
-                .Single(i => i.Text == caption).PerformClick();
-        }
-
-        private static MenuStrip FindMenu(Control control)
-        {
-            return control as MenuStrip ?? control.Controls.Cast<Control>().Select(FindMenu).FirstOrDefault(m => m != null);
         }
 
         private static void WaitFor(Func<bool> done)
@@ -60,7 +45,7 @@ namespace BlastersDesktop.Tests
                 // The start's alert pass brings the configuration cache up to date first.
                 tray.Start();
                 Application.DoEvents();
-                try { action(tray.MainForm); }
+                try { action(tray.MainWindow); }
                 finally { tray.ExitThread(); }
             }
         }

@@ -7,6 +7,7 @@ using Galmevo.BlastersDesktop;
 using Galmevo.BlastersDesktop.Classes;
 using Galmevo.Utils;
 using Xunit;
+using static BlastersDesktop.Tests.Ui;
 
 namespace BlastersDesktop.Tests
 {
@@ -26,18 +27,6 @@ namespace BlastersDesktop.Tests
             UserProfile.RegionCode = "vt00000000024193";
         }
 
-        private static void ClickMenu(Form form, string caption)
-        {
-            FindMenu(form).Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
-                .Single(i => i.Text == caption).PerformClick();
-            Application.DoEvents();
-        }
-
-        private static MenuStrip FindMenu(Control control)
-        {
-            return control as MenuStrip ?? control.Controls.Cast<Control>().Select(FindMenu).FirstOrDefault(m => m != null);
-        }
-
         [Fact]
         public void MainWindowOpensConnectedAndHidesToTheTrayOrCloses()
         {
@@ -47,20 +36,20 @@ namespace BlastersDesktop.Tests
                 tray.ThreadExit += (s, e) => ended = true;
                 tray.Start();
                 Application.DoEvents();
-                frmMainForm main = tray.MainForm;
+                frmMainForm main = tray.MainWindow;
                 Assert.Equal("Galmevo Blaster's Desktop", main.Text);
                 Assert.StartsWith("Click here for \"", main.Controls.Find("labBulletinClick", true).Single().Text);
                 Assert.Same(main, AppUtils.MainForm);
 
                 ClickMenu(main, "Hide in task tray");
                 Assert.True(main.IsDisposed);
-                Assert.Null(tray.MainForm);
+                Assert.Null(tray.MainWindow);
                 Assert.False(ended);
 
                 tray.OpenMainForm(1);
                 Application.DoEvents();
-                Assert.NotSame(main, tray.MainForm);
-                ClickMenu(tray.MainForm, "Close Blaster's Desktop");
+                Assert.NotSame(main, tray.MainWindow);
+                ClickMenu(tray.MainWindow, "Close Blaster's Desktop");
                 Assert.True(ended);
             }
         }

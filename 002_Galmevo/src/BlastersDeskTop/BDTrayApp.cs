@@ -48,7 +48,7 @@ namespace Galmevo.BlastersDesktop
             _AlertTimer.Tick += (s, e) => CheckForAlerts();
         }
 
-        public frmMainForm MainForm { get { return _MainForm; } }
+        public frmMainForm MainWindow { get { return _MainForm; } }
 
         public List<BDAlert> LastAlerts { get { return _LastAlerts; } }
 
