@@ -63,6 +63,16 @@ namespace DevExpress.XtraTab
         public void BeginInit() { }
         public void EndInit() { }
 
+        /// <summary>
+        /// A page chosen while there is no handle (a dialog shown again) is shown once the handle is made
+        /// again; Mono's TabControl then leaves the page shown before visible too, so it is hidden here.
+        /// </summary>
+        protected override void CreateHandle()
+        {
+            base.CreateHandle();
+            foreach (TabPage page in TabPages) if (page != SelectedTab) page.Hide();
+        }
+
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);

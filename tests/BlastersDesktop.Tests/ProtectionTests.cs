@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -108,6 +109,36 @@ namespace BlastersDesktop.Tests
                 Assert.True(CheckProtection("TESTTRL", 30, "trialPage"));
                 SetInstallDay(today - 40);
                 Assert.False(CheckProtection("TESTTRL", 30, "trialPage"));
+            }
+        }
+
+        // A program's start continues the trial, then its Help menu shows the status in the same dialog:
+        // each page the dialog shows is the only one seen, Web settings... and its OK and Close among them.
+        [Fact]
+        public void StatusShowsAloneAfterTheTrialContinues()
+        {
+            using (new TempAppData())
+            using (frmProtectionDlg dlg = new frmProtectionDlg())
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                dlg.ProductID = "TESTPROD";
+                dlg.SearchIDs = new[] { "TESTPROD" };
+                dlg.TrialProductID = "TESTTRL";
+                dlg.TrialPeriod = 30;
+                var tabs = (DevExpress.XtraTab.XtraTabControl)Field(dlg, "tabControl");
+                var clicks = new Queue<string>(new[] { "trialContinueButton", "statusWebSettingsButton", "webSettingsOkButton", "statusCloseButton" });
+                var seen = new List<object>();
+                timer.Tick += (s, e) =>
+                {
+                    if (!dlg.Visible || clicks.Count == 0) return;
+                    seen.Add(tabs.TabPages.Cast<TabPage>().Single(p => p.Visible));
+                    ((Button)Field(dlg, clicks.Dequeue())).PerformClick();
+                };
+                timer.Start();
+                Assert.True(dlg.CheckProtection());
+                dlg.ShowStatus();
+                Assert.Equal(new[] { "trialPage", "statusPage", "webSettingsPage", "statusPage" }.Select(p => Field(dlg, p)), seen);
+                Assert.Equal("TESTTRL", ((Control)Field(dlg, "productIdValueLabel")).Text);
             }
         }
 
