@@ -21,8 +21,11 @@ namespace BlastersDesktop.Tests
     /// </summary>
     public class MainWindowTests : IClassFixture<ServerTests.StandIn>
     {
+        private readonly ServerTests.StandIn _StandIn;
+
         public MainWindowTests(ServerTests.StandIn standIn)
         {
+            _StandIn = standIn;
             AppUtils.MachineData.NavigatePath(WebServiceConnector.SETTINGS_NODE).SetValue("ServerAddress", standIn.Address);
             UserProfile.Email = "user@example.com";
             UserProfile.RegionCode = "vt00000000024193";
@@ -93,6 +96,33 @@ namespace BlastersDesktop.Tests
                 Assert.False(File.Exists(stray));
                 Assert.StartsWith("Click here for \"", Find<Control>(main, "labBulletinClick").Text);
             });
+        }
+
+        // Help Center, Release notes, Check for updates and the logo each hand their address to the desktop's opener
+        // (the stand-in, which records it).
+        [Fact]
+        public void HelpAddressesAndTheLogoReachTheOpener()
+        {
+            string opened = Path.GetTempFileName(), path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("BD_OPENED", opened);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(_StandIn.Root, "stubs", "bin") + ":" + path);
+            try
+            {
+                WithMainWindow(main =>
+                {
+                    foreach (string caption in new[] { "Help Center", "Release notes", "Check for updates" }) ClickMenu(main, caption);
+                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Find<PictureBox>(main, "pictureBox1"), new object[] { EventArgs.Empty });
+                    WaitFor(() => File.ReadAllLines(opened).Length == 4);
+                });
+                Assert.Equal(new[] { "http://www.vendor.example", "https://www.vendor.example/link/blasters-desktop", "https://www.vendor.example/link/downloads", "https://www.vendor.example/link/release-notes" },
+                    File.ReadAllLines(opened).OrderBy(a => a));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Environment.SetEnvironmentVariable("BD_OPENED", null);
+                File.Delete(opened);
+            }
         }
 
         [Fact]

@@ -24,16 +24,17 @@ namespace BlastersDesktop.Tests
             private readonly TempAppData _AppData = new TempAppData();
             public readonly string Data = Path.Combine(Path.GetTempPath(), "bms-" + Guid.NewGuid().ToString("N"));
             public readonly string Address;
+            public readonly string Root;   // the checkout
 
             public StandIn()
             {
                 string bin = Path.GetDirectoryName(typeof(StandIn).Assembly.Location);
-                string root = bin;
-                while (!File.Exists(Path.Combine(root, "BlastersDesktop.sln"))) root = Path.GetDirectoryName(root);
+                Root = bin;
+                while (!File.Exists(Path.Combine(Root, "BlastersDesktop.sln"))) Root = Path.GetDirectoryName(Root);
                 string config = new DirectoryInfo(bin).Parent.Name;
-                Copy(Path.Combine(root, "stubs", "BMSServer", "data"), Data);
+                Copy(Path.Combine(Root, "stubs", "BMSServer", "data"), Data);
                 Address = "127.0.0.1:" + FreePort();
-                string exe = Path.Combine(root, "stubs", "BMSServer", "bin", config, "net48", "BMSServer.exe");
+                string exe = Path.Combine(Root, "stubs", "BMSServer", "bin", config, "net48", "BMSServer.exe");
                 string args = string.Format("{0} \"{1}\"", Address.Split(':')[1], Data);
                 bool mono = Type.GetType("Mono.Runtime") != null;
                 _Server = Process.Start(new ProcessStartInfo(mono ? Process.GetCurrentProcess().MainModule.FileName : exe, mono ? "\"" + exe + "\" " + args : args)

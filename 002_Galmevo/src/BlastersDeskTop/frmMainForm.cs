@@ -1,3 +1,4 @@
+using Calnoza.Utils;
 using Calnoza.Utils.IO;
 using Calnoza.WinForms;
 using DevExpress.XtraBars;
@@ -365,7 +366,7 @@ namespace Galmevo.BlastersDesktop
 
         private void mnuRevisions_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Process.Start(releaseNotesAddress);
+            CalnozaUtils.OpenDocument(releaseNotesAddress);
         }
 
         private void mnuShowLog_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -573,7 +574,7 @@ namespace Galmevo.BlastersDesktop
 
         private void mnuHelpCheckUpdate_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Process.Start(downloadsAddress);
+            CalnozaUtils.OpenDocument(downloadsAddress);
         }
 
         private void mnuTaskResourceUpdate_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -765,7 +766,7 @@ namespace Galmevo.BlastersDesktop
 
         private void pictureBox1_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.vendor.example");
+            CalnozaUtils.OpenDocument("http://www.vendor.example");
         }
 
         private void xtraTabControl1_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
@@ -972,7 +973,7 @@ namespace Galmevo.BlastersDesktop
 
         private void mnuHelpCenter_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Process.Start(helpAddress);
+            CalnozaUtils.OpenDocument(helpAddress);
         }
     }
 }
