@@ -168,9 +168,8 @@ namespace Calnoza.Utils.IO
       // So that we can use BinaryWriter as a string writer.
       _writer = new BinaryWriter(_stream);
 
-      // Start by resetting the class and object counters
-      _lastClassID = 0;
-      _lastObjID = 0;
+      // Start by clearing the class and object registries and their counters
+      ClearCaches();
 
       // Now write a format/version header.
       Write(SIGNATURE);
@@ -502,7 +501,7 @@ namespace Calnoza.Utils.IO
       }
       else if (value.GetType().IsEnum)
       {
-        int retval = (int)value;
+        int retval = Convert.ToInt32(value);
         _writer.Write((Byte)23);
         _writer.Write(retval);
       }
@@ -529,8 +528,8 @@ namespace Calnoza.Utils.IO
     {
       string classFullname = getClassFullname();
 
-      // so we can get the type from the assembly:
-      int CommaPos = classFullname.IndexOf(',');
+      // so we can get the type from the assembly (past the generic arguments, which hold commas too):
+      int CommaPos = classFullname.IndexOf(',', classFullname.LastIndexOf(']') + 1);
       string typeName = classFullname.Substring(0, CommaPos);
       string assemblyName = classFullname.Substring(CommaPos + 1);
       CommaPos = assemblyName.IndexOf(',');

@@ -231,16 +231,20 @@ namespace BlastersDesktop.Tests
             Assert.Equal(0xCBF43926u, Crc32.Compute(Encoding.ASCII.GetBytes("123456789")));
         }
 
+        public enum Finish : byte { Raw, Painted }
+
         public class Part : IBinaryFiler
         {
             public string Name;
             public DateTime Made;
+            public Finish Finish;
             public List<object> Children = new List<object>();
 
             public void Save(BinaryFiler filer)
             {
                 filer.Write(Name);
                 filer.Write(Made);
+                filer.Write(Finish);
                 filer.WriteList(Children);
             }
 
@@ -248,7 +252,23 @@ namespace BlastersDesktop.Tests
             {
                 Name = (string)filer.Read();
                 Made = (DateTime)filer.Read();
+                Finish = (Finish)filer.ReadEnum(typeof(Finish));
                 filer.ReadList(Children);
+            }
+        }
+
+        public class Tagged<T> : IBinaryFiler
+        {
+            public T Value;
+
+            public void Save(BinaryFiler filer)
+            {
+                filer.Write(Value);
+            }
+
+            public void Load(BinaryFiler filer)
+            {
+                Value = (T)filer.Read();
             }
         }
 
@@ -256,19 +276,26 @@ namespace BlastersDesktop.Tests
         public void BinaryFilerRoundTripKeepsSharedObjects()
         {
             Part wheel = new Part { Name = "wheel", Made = new DateTime(2015, 6, 29) };
-            Part car = new Part { Name = "car", Children = { wheel, wheel, 4 } };
+            Part car = new Part { Name = "car", Finish = Finish.Painted, Children = { wheel, wheel, 4, new Tagged<int> { Value = 5 } } };
             MemoryStream stream = new MemoryStream();
-            new BinaryFiler(stream) { VersionID = 3 }.Serialize(car);
+            BinaryFiler writer = new BinaryFiler(stream) { VersionID = 3 };
+            writer.Serialize(car);
+            // A second record on the same stream from the same filer.
+            writer.Serialize(car);
             stream.Position = 0;
 
             BinaryFiler reader = new BinaryFiler(stream);
             Part loaded = (Part)reader.Deserialize();
             Assert.Equal(3, reader.VersionID);
             Assert.Equal("car", loaded.Name);
+            Assert.Equal(Finish.Painted, loaded.Finish);
             Part loadedWheel = (Part)loaded.Children[0];
             Assert.Equal(new DateTime(2015, 6, 29), loadedWheel.Made);
             Assert.Same(loadedWheel, loaded.Children[1]);
             Assert.Equal(4, loaded.Children[2]);
+            Assert.Equal(5, ((Tagged<int>)loaded.Children[3]).Value);
+            Part again = (Part)reader.Deserialize();
+            Assert.Same(again.Children[0], again.Children[1]);
         }
 
         [Fact]
