@@ -86,9 +86,9 @@ namespace BlastersDesktop.Tests
 
         /// <summary>
         /// Opens the admin dialog and runs the steps on it, one a timer tick, then closes it. Meanwhile the boxes and
-        /// dialogs a step opens are answered: Yes to a confirmation, _File to the file dialog, _Editor then OK to the
-        /// bulletin editor; the viewer's text goes to _Viewed. Two timers, as Mono ticks no timer again while its
-        /// tick waits in a modal dialog.
+        /// dialogs a step opens are answered: Yes to a confirmation, OK to a notice, _File to the file dialog, _Editor
+        /// then OK to the bulletin editor; the viewer's text goes to _Viewed. Two timers, as Mono ticks no timer again
+        /// while its tick waits in a modal dialog.
         /// </summary>
         private void Admin(params Action<frmBMMessageAdmin>[] steps)
         {
@@ -113,7 +113,7 @@ namespace BlastersDesktop.Tests
                     try
                     {
                         if (top.GetType().Name == "MessageBoxForm")
-                            ((Button[])Field(top, top.GetType(), "buttons")).First(b => b?.Text == "Yes").PerformClick();
+                            ((Button[])Field(top, top.GetType(), "buttons")).First(b => b?.Text == "Yes" || b?.Text == "OK").PerformClick();
                         else if (top.GetType().Name == "DialogForm")
                         {
                             var dialog = Field(admin, admin.GetType(), "openFileDialog1");
@@ -160,13 +160,17 @@ namespace BlastersDesktop.Tests
         }
 
         // New (the file, then the editor) creates the bulletin on the server with its document; Edit sends the edits
-        // and a new document.
+        // and a new document. Edit of a bulletin the server no longer has shows the failure and caches no document.
         [Fact]
         public void NewBulletinWithItsDocumentIsCreatedThenEdited()
         {
             string first = Path.Combine(_StandIn.Data, "visit.txt"), second = Path.Combine(_StandIn.Data, "moved.txt");
             File.WriteAllText(first, "Site visit on Monday");
             File.WriteAllText(second, "Site visit moved to Tuesday");
+            var cache = new BDBulletinCache(true);
+            var gone = new BDBulletinClass { PrimaryKey = 999, Subject = "Gone", FileID = Guid.NewGuid().ToString(), FileType = ".txt", Regions = new[] { "WORLD" }, DateExpiry = DateTime.Now.AddDays(7) };
+            cache.AddMessage(gone);
+            cache.WriteCache();
             int key = -1;
             Admin(a =>
             {
@@ -183,7 +187,12 @@ namespace BlastersDesktop.Tests
                 Assert.NotEqual(-1, Row(a, key));
                 _Editor = f => { Find<Control>(f, "txtSubject").Text = "Site visit moved"; Find<Control>(f, "txtAttachment").Text = second; };
                 Click(a, "btnEdit", key);
+            }, a =>
+            {
+                _Editor = f => throw new InvalidOperationException("the editor opened");
+                Click(a, "btnEdit", gone.PrimaryKey);
             });
+            Assert.False(File.Exists(cache.DataFolder + gone.BulletinFile()));
             MessageChunk m = OnServer(key);
             Assert.Equal(new object[] { "Site visit moved", "Ann Admin", ".txt", "WORLD" }, new object[] { m.subject, m.originator, m.fileType, m.regions.Single() });
             BDServiceConnector.WebService.GetMessage(Environment.MachineName, UserProfile.Email, key, out m, out byte[] content);

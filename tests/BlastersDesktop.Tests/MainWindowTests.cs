@@ -187,14 +187,23 @@ namespace BlastersDesktop.Tests
                     tab.Initialize();
                     BDInstalledSoftware installed = config.InstalledSoftwares.Single();
                     Assert.True(installed.Upgradable);
+                    int finished = 0;
+                    installed.Software.InstallFinished += (s, e) => finished++;
                     Assert.True(installed.Software.Install(config, prot));
+                    int early = finished;
                     var task = Application.OpenForms.OfType<frmInstallTask>().Single();
                     var close = Find<Button>(task, "btnClose");
                     WaitFor(() => close.Visible);
                     close.PerformClick();
                     Application.DoEvents();
+                    Assert.Equal(new[] { 0, 1 }, new[] { early, finished });
                     Assert.Equal("3.2.0", config.InstalledSoftwares.Single().Version);
                     Assert.False(config.InstalledSoftwares.Single().Upgradable);
+
+                    // Uninstalled: the search no longer links the software to an installation.
+                    File.Delete(Path.Combine(folder, "version.txt"));
+                    config.UpdateInstalled();
+                    Assert.Null(installed.Software.Installation);
                 }
             }
             finally

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using Calnoza.WinForms;
 using Galmevo.BlastersDesktop.Classes;
 using Galmevo.Protection;
@@ -109,13 +110,39 @@ namespace BlastersDesktop.Tests
         }
 
         // Tasks > Check bulletins: a user in the Americas gets the published bulletin for the world, with its
-        // document, but neither the one for Europe nor the draft.
+        // document, but neither the one for Europe nor the draft. While the other app holds the cache's lock
+        // (beyond the five seconds waited) the cache is left alone.
         [Fact]
         public void BulletinCacheGetsTheUsersBulletinsAndDocuments()
         {
             UserProfile.Email = "user@example.com";
             UserProfile.RegionCode = "vt00000000024193";
+            BDBulletinCache.ClearCacheFolder();
             var cache = new BDBulletinCache(false);
+            using (var held = new ManualResetEvent(false))
+            using (var release = new ManualResetEvent(false))
+            {
+                var other = new Thread(() =>
+                {
+                    var otherApp = new BDBulletinCache(false);
+                    otherApp.LockAccess();
+                    held.Set();
+                    release.WaitOne();
+                    otherApp.UnLockAccess();
+                });
+                other.Start();
+                held.WaitOne();
+                try
+                {
+                    Assert.False(cache.UpdateCache(false));
+                    Assert.Empty(cache.Messages);
+                }
+                finally
+                {
+                    release.Set();
+                    other.Join();
+                }
+            }
             cache.UpdateCache(false);
             Assert.Equal(new[] { 1 }, cache.Messages.Select(b => b.PrimaryKey).Where(k => k <= 3).OrderBy(k => k));
             BDBulletinClass first = cache.Messages.Single(b => b.PrimaryKey == 1);

@@ -306,15 +306,13 @@ namespace Galmevo.BlastersDesktop
             while (BigIcons.Images.Count > 1) BigIcons.Images.RemoveAt(1);
             while (SmallIcons.Images.Count > 1) SmallIcons.Images.RemoveAt(1);
 
-            // icon is the index of the last image added, so it always matches the lists' last
-            // entry; it stays 0 until an entry with an icon is found.
-            int icon = 0;
-
             foreach (BDInstalledSoftware installsoft in Config.InstalledSoftwares)
             {
+                // icon is the index of this entry's images, or 0, the default, when it has none.
+                int icon = 0;
                 if ((installsoft.SmallIcon != null) || (installsoft.LargeIcon != null))
                 {
-                    icon++;
+                    icon = SmallIcons.Images.Count;
                     if (installsoft.SmallIcon != null)
                         SmallIcons.Images.Add(installsoft.SmallIcon);
                     else

@@ -238,6 +238,11 @@ namespace Galmevo.Utils
         public void UpdateInstalled()
         {
             _InstalledSoftwares.Clear();
+            // Each software gets its link again from the search, so one no longer found has none.
+            foreach (BDSoftware sw in _Softwares)
+            {
+                sw.Installation = null;
+            }
             SearchForInstalls(false);
             _InstalledSoftwares.Sort(new DynamicComparer<BDInstalledSoftware>("Name ASC"));
             SaveInstalled();
@@ -412,8 +417,9 @@ namespace Galmevo.Utils
                             // Update the icon
                             inst.UpdateIcons();
                         }
-                        catch
+                        catch (Exception e)
                         {
+                            AppUtils.LogError(string.Format("Error reading the version of {0}: {1}", vFile, e.Message));
                         }
 
                         AppUtils.LogDebug(string.Format("Checking version {0} is {1}", vFile, inst.Version));

@@ -219,7 +219,8 @@ namespace Galmevo.Utils
             if (Path.GetExtension(filename).ToLower() == ".ico")
             {
                 // Load the list of icons from the file.
-                foreach (Icon i in IconExtractor.SplitIcon(new Icon(filename)))
+                Icon file = new Icon(filename);
+                foreach (Icon i in IconExtractor.SplitIcon(file))
                 {
                     // Using >= and <= lets a later icon of equal height win, so ties go to the
                     // last one found.
@@ -227,6 +228,7 @@ namespace Galmevo.Utils
                     if (i.Height <= lowest) { lowest = i.Height; index = icons.Count; }
                     icons.Add(i);
                 }
+                file.Dispose();
             }
 
             else if ((Path.GetExtension(filename).ToLower() == ".exe") ||
@@ -256,6 +258,11 @@ namespace Galmevo.Utils
             {
                 _LargeIcon = icons[index2];
                 _SmallIcon = icons[index];                
+            }
+            // The icons not chosen are released.
+            foreach (Icon i in icons)
+            {
+                if (i != _LargeIcon && i != _SmallIcon) i.Dispose();
             }
         }
     }

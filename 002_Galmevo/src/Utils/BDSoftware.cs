@@ -513,12 +513,6 @@ namespace Galmevo.Utils
 					_Installer.Protection = prot;
 					_Installer.FormClosed += Installer_FormClosed;
 					_Installer.Show(AppUtils.MainForm);
-					if (InstallFinished != null)
-					{
-						// Raised as soon as the window is shown, and raised again when it closes,
-						// so handlers may run twice for one install.
-						InstallFinished(this, new EventArgs());
-					}
 					return true;
 				}
 				else

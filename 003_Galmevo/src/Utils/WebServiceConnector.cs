@@ -32,6 +32,7 @@ namespace Galmevo.Utils
         public string ServerAddress
         {
             get { return Settings.asString("ServerAddress", Galmevo.BlastersDesktop.Properties.Settings.Default.DesktopServer); }
+            set { Settings.SetValue("ServerAddress", value); }
         }
 
         public bool UseHttps

@@ -166,8 +166,10 @@ namespace Galmevo.BlastersDesktop.Classes {
       ReadCache();
       DateTime lastUpdate = LastUpdated();
       try {
-        // ensure data locking from our other app
-        LockAccess();
+        // ensure data locking from our other app; while it holds the lock nothing is changed
+        if (!LockAccess()) {
+          return newItems;
+        }
         int result;
         Galmevo.BlastersDesktop.BMSDesktop.MessageChunk[] messages;
         result = BDServiceConnector.WebService.GetMessages(System.Environment.MachineName, Galmevo.Utils.UserProfile.Email, Galmevo.Utils.UserProfile.RegionCode, lastUpdate, amInternal, out messages);

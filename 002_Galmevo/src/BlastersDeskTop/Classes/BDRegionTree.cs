@@ -225,12 +225,11 @@ namespace Galmevo.BlastersDesktop.Classes {
       try {
         // only an admin accesses this.  No locking used.
         if (File.Exists(_DataFolder + _FileName)) {
-          // Not in a using block, so an exception while reading leaves the file open until the
-          // reader is collected.
-          XmlExtendedReader reader = new XmlExtendedReader(_DataFolder + _FileName);
-          reader.AddDefaultClasses(new OnCheckAssemblyDelegate(CheckAssemblyForLoad));
-          reader.ReadRoot(this);
-          reader.Close();
+          using (XmlExtendedReader reader = new XmlExtendedReader(_DataFolder + _FileName)) {
+            reader.AddDefaultClasses(new OnCheckAssemblyDelegate(CheckAssemblyForLoad));
+            reader.ReadRoot(this);
+            reader.Close();
+          }
         }
       } catch (Exception) {
         // exceptions should be almost certainly related to attempts to read badly formated files, so force re-download 

@@ -113,7 +113,7 @@ namespace Galmevo.BlastersDesktop.Classes
         private string _PatchDescription;
         private DateTime _PatchDate;
         private BDUpdateStatus _UpdateStatus;
-        private bool _Terminated;
+        private volatile bool _Terminated;
         private const string SAVE_PATH_OFFSET = @"Galmevo\Updater\";
         private string _LastErrorMessage;
         private IWin32Window _ParentWindow;
@@ -444,7 +444,7 @@ namespace Galmevo.BlastersDesktop.Classes
         {
             _UpdateStatus = status;
             if (_StatusCallback != null)
-                _Terminated = _StatusCallback(this, _UpdateStatus);
+                _Terminated = _StatusCallback(this, _UpdateStatus) || _Terminated;
         }
 
         public void PerformRemoteUpdate()

@@ -649,6 +649,10 @@ namespace Galmevo.BlastersDesktop.Forms
       byte[] filedata;
       MessageChunk msg;
 
+      // If focus is 'none' then exit now
+      if ( gridView1.FocusedRowHandle == Int32.MinValue )
+        return;
+
       // Locate selected message
       BDBulletinClass m = _DisplayList[ gridView1.GetDataSourceRowIndex (
                                                    gridView1.FocusedRowHandle ) ];
@@ -855,19 +859,19 @@ namespace Galmevo.BlastersDesktop.Forms
           AppUtils.ShowConnectionStatus ( ServerConnectionStatus.Ready );
           AppUtils.ShowStatusMessage ( "Download complete" );
 
+          // The result is checked before anything is written, so a failed download leaves no file.
+          if ( iResult != 0 )
+          {
+            XtraMessageBox.Show ( strResources.stUnableToFindMessage );
+            return;
+          }
+
           //save to temp file
           using ( FileStream fs = new FileStream( tokenpath + m.BulletinFile(),
                                                   FileMode.Create, FileAccess.Write ) )
           {
             fs.Write ( filedata, 0, filedata.Length );
             fs.Close();
-          }
-
-          // The result is checked only after the received data has been written to disk.
-          if ( iResult != 0 )
-          {
-            XtraMessageBox.Show ( strResources.stUnableToFindMessage );
-            return;
           }
         }
         catch ( Exception ex )

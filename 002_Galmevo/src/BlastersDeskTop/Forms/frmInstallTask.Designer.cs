@@ -75,7 +75,7 @@ namespace Galmevo.BlastersDeskTop.Forms
             // 
             // btnCancel
             // 
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnCancel.Location = new System.Drawing.Point(138, 112);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(109, 23);

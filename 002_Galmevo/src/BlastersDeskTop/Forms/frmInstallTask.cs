@@ -363,7 +363,7 @@ namespace Galmevo.BlastersDeskTop.Forms
 
                 AppUtils.ShowStatusMessage(status);
                 AppUtils.ShowConnectionStatus(ServerConnectionStatus.Error);
-
+                return;
             }
 
             //Start the progress

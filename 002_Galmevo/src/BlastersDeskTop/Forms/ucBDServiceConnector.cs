@@ -61,9 +61,8 @@ namespace Galmevo.BlastersDesktop.Forms
 
         private void GetControlValues()
         {
-            // Only the UseInternet flag is written back; the server address box is shown but its
-            // text is never read, so edits to it are not saved here.
             InternetConnection.Instance.UseInternet = this.checkUseInternet.Checked;
+            WebServiceConnector.Instance.ServerAddress = this.editServerAddress.Text;
             WebServiceConnector.SaveSettings();
         }
         #endregion

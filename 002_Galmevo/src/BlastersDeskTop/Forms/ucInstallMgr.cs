@@ -95,8 +95,8 @@ namespace Galmevo.BlastersDesktop.Forms
         }
 
         /// <summary>
-        /// Raised when an install window opens and again when it closes. The install window
-        /// registers only new installs, so the disk is searched again for upgraded versions.
+        /// Raised when an install window closes. The install window registers only new installs,
+        /// so the disk is searched again for upgraded versions.
         /// </summary>
         private void Software_InstallFinished(object sender, EventArgs e)
         {

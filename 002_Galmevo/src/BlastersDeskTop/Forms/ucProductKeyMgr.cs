@@ -226,6 +226,8 @@ namespace Galmevo.BlastersDesktop.Forms
                     this.highlightedRowHandle = int.MinValue;
                     gridView1.InvalidateRowCell(oldHighlightedRowHandle, gridView1.Columns[4]);
                     gridView1.InvalidateRowCell(oldHighlightedRowHandle, gridView1.Columns[5]);
+                    // The pointer may have gone straight to another row's button.
+                    highlightedRowHandle = value;
                 }
                 else
                 {
@@ -310,6 +312,7 @@ namespace Galmevo.BlastersDesktop.Forms
                     int oldHighlightedRowHandle = this.highlightedRowHandle2;
                     this.highlightedRowHandle2 = int.MinValue;
                     gridView2.InvalidateRowCell(oldHighlightedRowHandle, gridView2.Columns[3]);
+                    highlightedRowHandle2 = value;
                 }
                 else
                 {
