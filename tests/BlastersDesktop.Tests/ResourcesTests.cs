@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Calnoza.WinForms;
@@ -24,6 +25,8 @@ namespace BlastersDesktop.Tests
             var first = (ListItemHelper<string>)list[0];
             Assert.Equal("vt00000000024253", first.Payload);
             Assert.Equal("zv", first.Text);
+            // Each region has a name of its own.
+            Assert.Equal(list.Count, list.Cast<ListItemHelper<string>>().Select(i => i.Text).Distinct().Count());
         }
 
         [Fact]
@@ -40,9 +43,16 @@ namespace BlastersDesktop.Tests
                 Assert.True(File.Exists(Path.Combine(folder, "vt00000000022717")));
 
                 var read = new UserProfileData();
-                typeof(UserProfileData).GetMethod("Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(read, null);
+                MethodInfo load = typeof(UserProfileData).GetMethod("Load", BindingFlags.Instance | BindingFlags.NonPublic);
+                load.Invoke(read, null);
                 Assert.Equal(new[] { "Ann", "Lee", "ann.lee@example.com", "Quarry Ltd", "vt00000000024253" },
                              new[] { read.FirstName, read.LastName, read.Email, read.Organisation, read.RegionCode });
+
+                // A damaged file reads as no profile.
+                File.WriteAllText(Path.Combine(folder, "vt00000000022717"), "<profile><first");
+                var damaged = new UserProfileData();
+                load.Invoke(damaged, null);
+                Assert.Equal("", damaged.FirstName);
             }
             finally
             {

@@ -285,6 +285,11 @@ namespace Galmevo.Utils
                             {
                                 xmlDoc.Load(fs);
                             }
+                            catch (XmlException ex)
+                            {
+                                // A damaged file reads as no profile, so the profile is asked for again.
+                                AppUtils.LogError(ex.Message);
+                            }
                             finally
                             {
                                 fs.Close();
@@ -337,6 +342,7 @@ namespace Galmevo.Utils
 
                                 if ("" != firstName)
                                     Store();
+                                key.Close();
                             }
                         }
                         catch

@@ -313,7 +313,7 @@ namespace Galmevo.Utils
             if (region == e.vt(24529)) return StrResources.aem;
             if (region == e.vt(24533)) return StrResources.aen;
             if (region == e.vt(24537)) return StrResources.aeo;
-            if (region == e.vt(24541)) return StrResources.aeq;
+            if (region == e.vt(24541)) return StrResources.aep;
             if (region == e.vt(24353)) return StrResources.aeq;
             if (region == e.vt(24357)) return StrResources.aer;
             if (region == e.vt(24361)) return StrResources.aes;

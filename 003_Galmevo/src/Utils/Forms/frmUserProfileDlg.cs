@@ -168,7 +168,7 @@ namespace Galmevo.Utils.Forms
             var emailValidate = new Regex("^[a-zA-Z][\\w\\.-]*[a-zA-Z0-9]@" + // start with letter to get the ID till @ followed by a letter or digit
                 "[a-zA-Z0-9][\\w\\.-]*[a-zA-Z0-9]\\.[a-zA-Z][a-zA-Z\\.]*[a-zA-Z]$");
                                                 // start with a letter to get the domain name till . followed by at least 2 letters to finish
-            if (!emailValidate.IsMatch(txtEmail.Text)) {    // incorrectly formatted
+            if (!emailValidate.IsMatch(txtEmail.Text.Trim())) {    // incorrectly formatted
                 if (showError)
                     txtEmail.Focus();
                 lblValidate.Text = StrResources.kcInvalidEmail;

@@ -614,6 +614,7 @@ namespace Galmevo.Utils.Properties {
         internal static string aem { get { return ResourceManager.GetString("aem", resourceCulture); } }
         internal static string aen { get { return ResourceManager.GetString("aen", resourceCulture); } }
         internal static string aeo { get { return ResourceManager.GetString("aeo", resourceCulture); } }
+        internal static string aep { get { return ResourceManager.GetString("aep", resourceCulture); } }
         internal static string aeq { get { return ResourceManager.GetString("aeq", resourceCulture); } }
         internal static string aer { get { return ResourceManager.GetString("aer", resourceCulture); } }
         internal static string aes { get { return ResourceManager.GetString("aes", resourceCulture); } }
