@@ -320,7 +320,7 @@ namespace Galmevo.BlastersDesktop
                     if (installsoft.LargeIcon != null)
                         BigIcons.Images.Add(installsoft.LargeIcon);
                     else
-                        BigIcons.Images.Add(SmallIcons.Images[0]);
+                        BigIcons.Images.Add(BigIcons.Images[0]);
                 }
 
                 // One list item is added per installed software, in the same order as
@@ -468,7 +468,9 @@ namespace Galmevo.BlastersDesktop
                 BDBulletinCache ThisCache = new BDBulletinCache(false);
 
                 bool gotUpdates = ThisCache.UpdateCache(true);
-                DoBulletinRefresh();
+                // A failed refresh has shown its own error.
+                if (!DoBulletinRefresh())
+                    return;
 
                 if (gotUpdates)
                 {
@@ -612,7 +614,7 @@ namespace Galmevo.BlastersDesktop
             DoBulletinRefresh();
         }
 
-        private void DoBulletinRefresh()
+        private bool DoBulletinRefresh()
         {
             AppUtils.LogInfo("  Performing bulletin refresh using " + WebServiceConnector.Instance.ServerAddress);
 
@@ -635,6 +637,7 @@ namespace Galmevo.BlastersDesktop
                 {
                     ShowStatusLine("Bulletin refresh completed");
                 }
+                return true;
             }
             catch (Exception ex)
             {
@@ -646,6 +649,7 @@ namespace Galmevo.BlastersDesktop
                 }
                 else
                     ShowStatusLine(error);
+                return false;
             }
             finally
             {
@@ -814,8 +818,10 @@ namespace Galmevo.BlastersDesktop
                 {
                     process.Start();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    AppUtils.LogException(ex, false);
+                    ShowStatusLine(ex.Message);
                 }
             }
         }

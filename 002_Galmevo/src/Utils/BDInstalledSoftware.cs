@@ -239,12 +239,14 @@ namespace Galmevo.Utils
                     // Load the list of icons from the file.
                     for (int i = 0; i < exe.IconCount; i++)
                     {
-                        foreach (Icon j in IconExtractor.SplitIcon(exe.GetIcon(i)))
+                        Icon group = exe.GetIcon(i);
+                        foreach (Icon j in IconExtractor.SplitIcon(group))
                         {
                             if (j.Height >= tallest) { tallest = j.Height; index2 = icons.Count; }
                             if (j.Height <= lowest) { lowest = j.Height; index = icons.Count; }
                             icons.Add(j);
                         }
+                        group.Dispose();
                         // If we found the icons we want then stop and apply.
                         if ((index != -1) && (index2 != -1) && (index != index2)) break;
                     }

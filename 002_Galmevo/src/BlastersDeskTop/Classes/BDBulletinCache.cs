@@ -114,6 +114,10 @@ namespace Galmevo.BlastersDesktop.Classes {
         return true;
       }
       _MutexOwned = false;
+      // A mutex left from a lock attempt that timed out is released before the next one.
+      if (_Mutex != null) {
+        _Mutex.Dispose();
+      }
       // The "Global\" prefix makes the mutex visible across sessions, so both apps see the same
       // lock whichever session they run in.
       _Mutex = new Mutex(false, "Global\\" + "{D37383EB-C126-4ea5-AA91-2C9CA8909819}");
@@ -138,6 +142,7 @@ namespace Galmevo.BlastersDesktop.Classes {
         if (_LockCount == 0) {
           _MutexOwned = false;
           _Mutex.ReleaseMutex();
+          _Mutex.Dispose();
           _Mutex = null;
         }
       }
@@ -161,15 +166,15 @@ namespace Galmevo.BlastersDesktop.Classes {
     // returns true if any new messages are of an alert sort (to raise the flag icon)
     public bool UpdateCache(bool amInternal) {
       bool newItems = false;
-      // Reloads before asking the service so changes written by the other app are seen, and the
-      // since-date comes from the freshest copy.
-      ReadCache();
-      DateTime lastUpdate = LastUpdated();
       try {
         // ensure data locking from our other app; while it holds the lock nothing is changed
         if (!LockAccess()) {
           return newItems;
         }
+        // Reloads under the lock before asking the service so changes written by the other app
+        // are seen whole, and the since-date comes from the freshest copy.
+        ReadCache();
+        DateTime lastUpdate = LastUpdated();
         int result;
         Galmevo.BlastersDesktop.BMSDesktop.MessageChunk[] messages;
         result = BDServiceConnector.WebService.GetMessages(System.Environment.MachineName, Galmevo.Utils.UserProfile.Email, Galmevo.Utils.UserProfile.RegionCode, lastUpdate, amInternal, out messages);

@@ -414,10 +414,12 @@ namespace Galmevo.BlastersDesktop.Classes
                         FileSetReadOnly(_UpdateFolder + rfi.Location + rfi.FileName, false);
                     }
 
-                    FileStream outStream = new FileStream(_UpdateFolder + rfi.Location + rfi.FileName, FileMode.Create);
-                    fileStream.Position = 0;
-                    CopyStream(fileStream, outStream);
-                    outStream.Close();
+                    using (FileStream outStream = new FileStream(_UpdateFolder + rfi.Location + rfi.FileName, FileMode.Create))
+                    {
+                        fileStream.Position = 0;
+                        CopyStream(fileStream, outStream);
+                        outStream.Close();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -593,9 +595,12 @@ namespace Galmevo.BlastersDesktop.Classes
             {
                 p.Start();
             }
-            catch
+            catch (Exception ex)
             {
-
+                // The update is not applied, so the program keeps running.
+                AppUtils.LogException(ex, false);
+                MessageBoxEnh.Show(ex.Message);
+                return;
             }
 
             if (applicationExit)

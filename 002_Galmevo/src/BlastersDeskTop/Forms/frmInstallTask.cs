@@ -183,6 +183,8 @@ namespace Galmevo.BlastersDeskTop.Forms
                 {
                     _Installer.CloseMainWindow();
                 }
+                // A cancelled install is not registered when its installer ends.
+                timer1.Enabled = false;
             }
 
             if (_WebClient == null &&
@@ -476,6 +478,7 @@ namespace Galmevo.BlastersDeskTop.Forms
                         Path.GetFileName(_DownloadFile)));
                     UpdateConfig();
                 }
+                _Installer.Dispose();
                 _Installer = null;
 
                 try
@@ -548,7 +551,7 @@ namespace Galmevo.BlastersDeskTop.Forms
 
         public void ShowTranslationView(int view)
         {
-            _TransCheck = false;
+            _TransCheck = true;
             Show();
         }
     }

@@ -128,9 +128,9 @@ namespace Galmevo.BlastersDesktop.Forms
 
             if (BDServiceConnector.TestConnection(out strDetail))
             {
-                // Both outcomes use the warning icon; on failure the detail text from
-                // TestConnection is shown instead of the success message.
-                MessageBoxEnh.Show(strResources.stSuccessConnTest, strResources.stInformation, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                // Success shows the information icon; on failure the detail text from
+                // TestConnection is shown with the warning icon instead of the success message.
+                MessageBoxEnh.Show(strResources.stSuccessConnTest, strResources.stInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
