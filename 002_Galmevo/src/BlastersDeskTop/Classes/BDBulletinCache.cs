@@ -114,10 +114,6 @@ namespace Galmevo.BlastersDesktop.Classes {
         return true;
       }
       _MutexOwned = false;
-      // A mutex left from a lock attempt that timed out is released before the next one.
-      if (_Mutex != null) {
-        _Mutex.Dispose();
-      }
       // The "Global\" prefix makes the mutex visible across sessions, so both apps see the same
       // lock whichever session they run in.
       _Mutex = new Mutex(false, "Global\\" + "{D37383EB-C126-4ea5-AA91-2C9CA8909819}");
@@ -128,6 +124,10 @@ namespace Galmevo.BlastersDesktop.Classes {
       }
       if (_MutexOwned) {
         _LockCount++;
+      } else {
+        // A lock attempt that timed out releases its mutex at once.
+        _Mutex.Dispose();
+        _Mutex = null;
       }
       return _MutexOwned;
     }
