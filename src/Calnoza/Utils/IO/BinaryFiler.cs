@@ -296,10 +296,7 @@ namespace Calnoza.Utils.IO
         case 3: // bool
           return _reader.ReadBoolean();
         case 4: // DateTime
-          {
-            long i64 = _reader.ReadInt64();
-            return new DateTime(i64);
-          }
+          return new DateTime(_reader.ReadInt64());
         case 5: // decimal
           {
             int[] DecimalInts = new int[4];
@@ -330,10 +327,7 @@ namespace Calnoza.Utils.IO
         case 15: // ulong
           return _reader.ReadUInt64();
         case 16: // TimeSpan
-          {
-            long i64 = _reader.ReadInt64();
-            return new TimeSpan(i64);
-          }
+          return new TimeSpan(_reader.ReadInt64());
         case 17: // Guid
           {
             byte[] GuidBuf = _reader.ReadBytes(16);
@@ -362,10 +356,7 @@ namespace Calnoza.Utils.IO
         case 21: // null
           return null;
         case 22: // Reference to another written object.
-          {
-            int Val = _reader.ReadInt32();
-            return _ObjectRegistry[Val];
-          }
+          return _ObjectRegistry[_reader.ReadInt32()];
         case 23: // Enum
           return _reader.ReadInt32();
         default:
@@ -501,9 +492,9 @@ namespace Calnoza.Utils.IO
       }
       else if (value.GetType().IsEnum)
       {
-        int retval = Convert.ToInt32(value);
+        int enumValue = Convert.ToInt32(value);
         _writer.Write((Byte)23);
-        _writer.Write(retval);
+        _writer.Write(enumValue);
       }
       else if (_ObjectRegistry.Contains(value))
       {
@@ -598,11 +589,8 @@ namespace Calnoza.Utils.IO
 
     private string getClassFullname()
     {
-      string classFullname = "";
-      int anID = 0;
-
-      classFullname = (string)Read();
-      anID = (int)Read();
+      string classFullname = (string)Read();
+      int anID = (int)Read();
 
       if (classFullname == string.Empty)
       {
