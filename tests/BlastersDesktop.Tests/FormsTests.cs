@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Galmevo.BlastersDesktop.Classes;
 using Galmevo.BlastersDesktop.Forms;
-using Galmevo.BlastersDeskTop.Forms;
 using Calnoza.WinForms;
 using Galmevo.Utils;
 using Xunit;

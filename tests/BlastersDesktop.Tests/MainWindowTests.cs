@@ -9,7 +9,6 @@ using Calnoza.WinForms;
 using Galmevo.BlastersDesktop;
 using Galmevo.BlastersDesktop.Classes;
 using Galmevo.BlastersDesktop.Forms;
-using Galmevo.BlastersDeskTop.Forms;
 using Galmevo.Utils;
 using Xunit;
 using static BlastersDesktop.Tests.Ui;

@@ -12,7 +12,7 @@ using Calnoza.Utils;
 using Calnoza.Utils.Operations;
 using Calnoza.WinForms;
 
-using Galmevo.BlastersDeskTop.Forms;
+using Galmevo.BlastersDesktop.Forms;
 
 
 using ZentaTec;

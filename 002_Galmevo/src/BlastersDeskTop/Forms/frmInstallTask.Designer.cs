@@ -1,4 +1,4 @@
-namespace Galmevo.BlastersDeskTop.Forms
+namespace Galmevo.BlastersDesktop.Forms
 {
     partial class frmInstallTask
     {

@@ -6,12 +6,11 @@ using System.Net;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Calnoza.WinForms;
-using Galmevo.BlastersDeskTop.Forms;
 using Galmevo.Utils;
 using Galmevo.BlastersDesktop.Classes;
 
 
-namespace Galmevo.BlastersDeskTop.Forms
+namespace Galmevo.BlastersDesktop.Forms
 {
     public partial class frmInstallTask : DevExpress.XtraEditors.XtraForm, Calnoza.WinForms.IucTranslationCheck
     {

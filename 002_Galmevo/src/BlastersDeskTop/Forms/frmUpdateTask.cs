@@ -6,7 +6,7 @@ using Galmevo.BlastersDesktop.Classes;
 using Calnoza.WinForms;
 
 
-namespace Galmevo.BlastersDeskTop.Forms
+namespace Galmevo.BlastersDesktop.Forms
 {
     public partial class frmUpdateTask : XtraForm, IFormTranslationCheck
     {
