@@ -648,9 +648,9 @@ namespace Galmevo.BlastersDesktop.Forms
                 CheckForUpdate();
                 editNewKey.Text = "";
                 gridKeys.RefreshDataSource();
-                // Message 1030 is posted to the main form after every successful add, whatever the
-                // product.
-                PostMessage(AppUtils.MainForm.Handle, 1030, 0, 0);
+                // WMUSER_UPDATEAVAILABLESOFT is posted to the main form after every successful add,
+                // whatever the product.
+                PostMessage(AppUtils.MainForm.Handle, frmMainForm.WMUSER_UPDATEAVAILABLESOFT, 0, 0);
             }
         }
 
@@ -712,7 +712,7 @@ namespace Galmevo.BlastersDesktop.Forms
             {
                 // PostMessage queues the message and returns at once, so the main form handles it
                 // only after this handler has finished.
-                PostMessage(AppUtils.MainForm.Handle, 1029, 0, 0);
+                PostMessage(AppUtils.MainForm.Handle, frmMainForm.WMUSER_UPDATECONFIG, 0, 0);
             }
 
             // The flag is cleared whether or not a message was posted, so each batch of key
