@@ -285,9 +285,9 @@ namespace Galmevo.BlastersDesktop
 
             // Bars and bar items are looked up in the resources by BarName and Name, so each one
             // is applied individually.
-            foreach (Bar bar2 in barManager1.Bars)
+            foreach (Bar bar in barManager1.Bars)
             {
-                resources.ApplyResources(bar2,bar2.BarName);
+                resources.ApplyResources(bar,bar.BarName);
             }
 
             foreach (BarItem item in barManager1.Items)
@@ -673,11 +673,11 @@ namespace Galmevo.BlastersDesktop
             else
                 _CurrentBulletin = -1;
 
-            UpdateButons();
+            UpdateButtons();
             UpdateBulletinBar();
         }
 
-        private void UpdateButons()
+        private void UpdateButtons()
         {
             // Both buttons stay disabled for zero or one bulletin, so the wrap-around handlers
             // only run when there is somewhere to move.
@@ -709,7 +709,7 @@ namespace Galmevo.BlastersDesktop
             {
                 _CurrentBulletin = _CurrentBulletins.Count - 1;
             }
-            UpdateButons();
+            UpdateButtons();
             UpdateBulletinBar();
         }
 
@@ -722,7 +722,7 @@ namespace Galmevo.BlastersDesktop
             {
                 _CurrentBulletin = 0;
             }
-            UpdateButons();
+            UpdateButtons();
             UpdateBulletinBar();
         }
 

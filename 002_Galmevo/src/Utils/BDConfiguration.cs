@@ -214,10 +214,10 @@ namespace Galmevo.Utils
                 throw (new Exception("Invalid configuration file - Keys node missing"));
             }
 
-            XmlElement xPlugins = config[KEYS_NODENAME];
+            XmlElement keysNode = config[KEYS_NODENAME];
             AppUtils.LogDebug("Loading key configuration");
 
-            foreach (XmlNode node in xPlugins.ChildNodes)
+            foreach (XmlNode node in keysNode.ChildNodes)
             {
                 // skip comments and other nodes
                 if (node.NodeType == XmlNodeType.Comment || node.NodeType == XmlNodeType.Whitespace ||  node.Name != "Product")

@@ -208,12 +208,12 @@ namespace Galmevo.Utils
             if (!File.Exists(filename)) return;
 
             // Smallest version...
-            int index = -1;        // Index of the smallest icon.
+            int smallIndex = -1;        // Index of the smallest icon.
             // 1000 is a starting height above any real icon, so the first icon always sets both
             // the lowest and the tallest.
             int lowest = 1000;      // Shortest icon so far.
             int tallest = 0;    // Tallest icon so far.
-            int index2 = -1;      // Index of the largest icon.
+            int largeIndex = -1;      // Index of the largest icon.
             List<Icon> icons = new List<Icon>();
 
             if (Path.GetExtension(filename).ToLower() == ".ico")
@@ -224,8 +224,8 @@ namespace Galmevo.Utils
                 {
                     // Using >= and <= lets a later icon of equal height win, so ties go to the
                     // last one found.
-                    if (i.Height >= tallest) { tallest = i.Height; index2 = icons.Count; }
-                    if (i.Height <= lowest) { lowest = i.Height; index = icons.Count; }
+                    if (i.Height >= tallest) { tallest = i.Height; largeIndex = icons.Count; }
+                    if (i.Height <= lowest) { lowest = i.Height; smallIndex = icons.Count; }
                     icons.Add(i);
                 }
                 file.Dispose();
@@ -242,13 +242,13 @@ namespace Galmevo.Utils
                         Icon group = exe.GetIcon(i);
                         foreach (Icon j in IconExtractor.SplitIcon(group))
                         {
-                            if (j.Height >= tallest) { tallest = j.Height; index2 = icons.Count; }
-                            if (j.Height <= lowest) { lowest = j.Height; index = icons.Count; }
+                            if (j.Height >= tallest) { tallest = j.Height; largeIndex = icons.Count; }
+                            if (j.Height <= lowest) { lowest = j.Height; smallIndex = icons.Count; }
                             icons.Add(j);
                         }
                         group.Dispose();
                         // If we found the icons we want then stop and apply.
-                        if ((index != -1) && (index2 != -1) && (index != index2)) break;
+                        if ((smallIndex != -1) && (largeIndex != -1) && (smallIndex != largeIndex)) break;
                     }
                 }
             }
@@ -256,10 +256,10 @@ namespace Galmevo.Utils
 
             // With a single icon both indexes point to it, so it becomes both the small and the
             // large icon.
-            if ((index != -1) && (index2 != -1))
+            if ((smallIndex != -1) && (largeIndex != -1))
             {
-                _LargeIcon = icons[index2];
-                _SmallIcon = icons[index];                
+                _LargeIcon = icons[largeIndex];
+                _SmallIcon = icons[smallIndex];                
             }
             // The icons not chosen are released.
             foreach (Icon i in icons)

@@ -31,7 +31,7 @@ namespace Galmevo.Utils
 
             if (_Status == BDUpdateStatus.usCantConnect || _Status == BDUpdateStatus.usException)
             {
-                throw new Exception("Resource update failed " + update.LastErrorMesssage);
+                throw new Exception("Resource update failed " + update.LastErrorMessage);
             }
         }
 

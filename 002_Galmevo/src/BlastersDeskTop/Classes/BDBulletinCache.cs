@@ -59,9 +59,9 @@ namespace Galmevo.BlastersDesktop.Classes {
     public static void ClearCacheFolder() {
       // Deletes every file in the shared folder, so both the user and admin caches and all
       // downloaded documents go, not only the editor's own files.
-      string _DataFolder = (CalnozaUtils.IncludeTrailingPathDelimiter(CalnozaWinUtils.AppDataFolder(BULLETIN_CACHE_FOLDER, false)));
-      if (Directory.Exists(_DataFolder)) {
-        string[] files = Directory.GetFiles(_DataFolder);
+      string dataFolder = CalnozaUtils.IncludeTrailingPathDelimiter(CalnozaWinUtils.AppDataFolder(BULLETIN_CACHE_FOLDER, false));
+      if (Directory.Exists(dataFolder)) {
+        string[] files = Directory.GetFiles(dataFolder);
         foreach (string f in files) {
           File.Delete(f);
         }

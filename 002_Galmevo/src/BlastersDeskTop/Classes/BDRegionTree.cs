@@ -45,13 +45,10 @@ namespace Galmevo.BlastersDesktop.Classes {
       return -1;
     }
 
-    /// <summary>
-    /// Despite the name, this matches on RegionCode.
-    /// </summary>
-    public int IndexOfName(string id) {
+    public int IndexOfCode(string code) {
       // dont use region name, its not unique & cannot guarantee class will always use the same decriiption
       for (int i = 0; i < _Regions.Count; i++) {
-        if (_Regions[i].RegionCode == id) {
+        if (_Regions[i].RegionCode == code) {
           return i;
         }
       }
@@ -147,9 +144,9 @@ namespace Galmevo.BlastersDesktop.Classes {
       return null;
     }
 
-    private BDRegionRecord FindByCode(string name) {
+    private BDRegionRecord FindByCode(string code) {
       foreach (BDRegionRecord r in _Regions) {
-        if (r.RegionCode == name) {
+        if (r.RegionCode == code) {
           return r;
         }
       }

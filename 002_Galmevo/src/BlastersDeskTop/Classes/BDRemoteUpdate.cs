@@ -87,7 +87,7 @@ namespace Galmevo.BlastersDesktop.Classes
             get { return _UpdateFolder; }
         }
 
-        public String LastErrorMesssage
+        public String LastErrorMessage
         {
             get { return _LastErrorMessage; }
         }
@@ -254,9 +254,9 @@ namespace Galmevo.BlastersDesktop.Classes
             }
 
 
-            foreach (BMSDesktop.RemoteFileInformation rfi2 in _PatchFiles)
+            foreach (BMSDesktop.RemoteFileInformation rfi in _PatchFiles)
             {
-                LogProgress(LogLevel.Debug, rfi2.FileID.ToString() + ": " + rfi2.FileName);
+                LogProgress(LogLevel.Debug, rfi.FileID.ToString() + ": " + rfi.FileName);
             }
 
         }

@@ -333,7 +333,7 @@ namespace Galmevo.BlastersDesktop.Forms
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Blasters Desktop bulletin administration";
-            this.Load += new System.EventHandler(this.BMMessageAdminDlg_Load);
+            this.Load += new System.EventHandler(this.frmBMMessageAdmin_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmBMMessageAdmin_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();

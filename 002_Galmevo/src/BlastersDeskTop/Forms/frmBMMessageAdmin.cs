@@ -89,7 +89,7 @@ namespace Galmevo.BlastersDesktop.Forms
     /// When the form is shown for a translation check, this returns before any server call or data
     /// binding, so only the layout is displayed.
     /// </summary>
-    private void BMMessageAdminDlg_Load ( object sender, EventArgs e )
+    private void frmBMMessageAdmin_Load ( object sender, EventArgs e )
     {
       // Checking all views on this dialog?
       if ( _TransCheck )
@@ -230,7 +230,7 @@ namespace Galmevo.BlastersDesktop.Forms
         Application.DoEvents();
 
         // Get date/time of last update
-        DateTime now = _Bulletins.LastUpdated();
+        DateTime lastUpdate = _Bulletins.LastUpdated();
         MessageChunk[] msgs;
         int iResult;
 
@@ -242,7 +242,7 @@ namespace Galmevo.BlastersDesktop.Forms
 
           // Call web service
           iResult = BDServiceConnector.WebService.GetMessageList( Environment.MachineName,
-                                                                UserProfile.Email, now, out msgs );
+                                                                UserProfile.Email, lastUpdate, out msgs );
 
           // A nonzero result leaves the cache untouched, but the display list below is still
           // rebuilt from what is cached.
@@ -835,11 +835,11 @@ namespace Galmevo.BlastersDesktop.Forms
                                                    gridView1.FocusedRowHandle ) ];
 
       // Get local file...
-      string tokenpath = _Bulletins.DataFolder;
+      string dataFolder = _Bulletins.DataFolder;
 
       // Local content lives in the cache data folder under the bulletin's own file name, and it is
       // downloaded only when missing.
-      string diskpath = tokenpath + m.BulletinFile();
+      string diskpath = dataFolder + m.BulletinFile();
       if ( ! File.Exists ( diskpath ) )
       {
         // grab a copy...
@@ -867,7 +867,7 @@ namespace Galmevo.BlastersDesktop.Forms
           }
 
           //save to temp file
-          using ( FileStream fs = new FileStream( tokenpath + m.BulletinFile(),
+          using ( FileStream fs = new FileStream( dataFolder + m.BulletinFile(),
                                                   FileMode.Create, FileAccess.Write ) )
           {
             fs.Write ( filedata, 0, filedata.Length );
@@ -907,7 +907,7 @@ namespace Galmevo.BlastersDesktop.Forms
           }
 
           // update changed local copy
-          using ( FileStream fs = new FileStream( tokenpath + m.BulletinFile(),
+          using ( FileStream fs = new FileStream( dataFolder + m.BulletinFile(),
                                                     FileMode.Create, FileAccess.Write ) )
           {
             fs.Write ( filedata, 0, filedata.Length );

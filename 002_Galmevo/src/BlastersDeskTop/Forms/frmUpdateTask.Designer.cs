@@ -100,8 +100,8 @@ namespace Galmevo.BlastersDesktop.Forms
             this.Name = "frmUpdateTask";
             this.ShowIcon = false;
             this.Text = "Installing";
-            this.Shown += new System.EventHandler(this.frmInstallTask_Shown);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmInstallTask_FormClosing);
+            this.Shown += new System.EventHandler(this.frmUpdateTask_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmUpdateTask_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.progressBar2.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressBar1.Properties)).EndInit();
             this.ResumeLayout(false);

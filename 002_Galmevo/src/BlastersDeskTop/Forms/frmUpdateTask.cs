@@ -37,7 +37,7 @@ namespace Galmevo.BlastersDesktop.Forms
         /// When opened only for a translation check, the title is still set but no download starts;
         /// Software must be non-null even then.
         /// </summary>
-        private void frmInstallTask_Shown(object sender, EventArgs e)
+        private void frmUpdateTask_Shown(object sender, EventArgs e)
         {
             AppUtils.LogDebug(string.Format("Update job created for {0} using GUID {1}", Software.Name, Software.UpdateGuid));
             Text = "Installing " + Software.Name;
@@ -209,11 +209,11 @@ namespace Galmevo.BlastersDesktop.Forms
         {
             // Target folder is always under the main Program Files folder plus TypicalLocation,
             // not the x86 or local AppData locations that BDConfiguration searches.
-            string ac = CalnozaWinUtils.GetSpecialFolder(Calnoza.Utils.WindowsConstants.CSIDL.CSIDL_PROGRAM_FILES) + "\\" + Software.TypicalLocation;
-            _Updater = new BDRemoteUpdate(this, Software.UpdateGuid, Software.Promotion, "", ac, false, UpdateCallBack);
+            string appPath = CalnozaWinUtils.GetSpecialFolder(Calnoza.Utils.WindowsConstants.CSIDL.CSIDL_PROGRAM_FILES) + "\\" + Software.TypicalLocation;
+            _Updater = new BDRemoteUpdate(this, Software.UpdateGuid, Software.Promotion, "", appPath, false, UpdateCallBack);
             try
             {
-                AppUtils.LogDebug(string.Format("Beginning update of {0} to folder {1}", Software.Name, ac));
+                AppUtils.LogDebug(string.Format("Beginning update of {0} to folder {1}", Software.Name, appPath));
                 _Updater.PerformRemoteUpdate();
             }
             catch (Exception ex)
@@ -228,7 +228,7 @@ namespace Galmevo.BlastersDesktop.Forms
 
         #endregion
 
-        private void frmInstallTask_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmUpdateTask_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_TransCheck)
                 return;
