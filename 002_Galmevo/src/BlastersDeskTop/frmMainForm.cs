@@ -266,8 +266,7 @@ namespace Galmevo.BlastersDesktop
                     AfterChangeLanguage();
 
                 }
-                NotificationMessage msg = new NotifyPreferencesUpdated();
-                NotificationMgr.PostNotification(msg);
+                NotificationMgr.PostNotification(new NotifyPreferencesUpdated());
 
                 BDServiceConnector.SaveSettings();
 

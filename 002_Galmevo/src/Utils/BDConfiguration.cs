@@ -257,7 +257,7 @@ namespace Galmevo.Utils
             {
                 // Lists software that is not installed, link-only, has no published version, or
                 // has a newer version than the one installed.
-                if (sw.Installation == null || sw.LinkOnly || sw.LatestVersion == "" || Galmevo.Utils.BDConfiguration.CompareVersions(sw.LatestVersion, sw.Installation.Version) > 0)
+                if (sw.Installation == null || sw.LinkOnly || sw.LatestVersion == "" || CompareVersions(sw.LatestVersion, sw.Installation.Version) > 0)
                 {
                     // External users see an entry only if it is covered by a key, or it is neither
                     // internal-only nor outside their region.
@@ -448,8 +448,7 @@ namespace Galmevo.Utils
         private void SaveInstalled()
         {
             AppUtils.LogDebug("Saving current installations");
-            Calnoza.Utils.IO.IPreferenceNode pnode;
-            pnode = AppUtils.MachineData.NavigatePath(SOFTWARE_NODENAME);
+            Calnoza.Utils.IO.IPreferenceNode pnode = AppUtils.MachineData.NavigatePath(SOFTWARE_NODENAME);
             if (pnode == null)
             {
                 pnode = AppUtils.MachineData.AddNew(SOFTWARE_NODENAME);
@@ -495,15 +494,13 @@ namespace Galmevo.Utils
             }
 
             Version vs2;
+            try
             {
-                try
-                {
-                    vs2 = new Version(v2);
-                }
-                catch (Exception)
-                {
-                    vs2 = new Version("0.0.0.0");
-                }
+                vs2 = new Version(v2);
+            }
+            catch (Exception)
+            {
+                vs2 = new Version("0.0.0.0");
             }
             return vs1.CompareTo(vs2);
         }

@@ -43,7 +43,7 @@ namespace Galmevo.BlastersDesktop.Classes {
     /// </summary>
     public BDBulletinCache(bool isAdmin) {
       _IsAdmin = isAdmin;
-      _DataFolder = (CalnozaUtils.IncludeTrailingPathDelimiter(CalnozaWinUtils.AppDataFolder(BULLETIN_CACHE_FOLDER, false)));
+      _DataFolder = CalnozaUtils.IncludeTrailingPathDelimiter(CalnozaWinUtils.AppDataFolder(BULLETIN_CACHE_FOLDER, false));
       if (isAdmin) {
         _DataFile = _DataFolder + _AdminCache;
       } else {
@@ -119,7 +119,7 @@ namespace Galmevo.BlastersDesktop.Classes {
       _Mutex = new Mutex(false, "Global\\" + "{D37383EB-C126-4ea5-AA91-2C9CA8909819}");
       try {
         _MutexOwned = _Mutex.WaitOne(TimeSpan.FromSeconds(5), false);
-      } catch (AbandonedMutexException lockEx) {
+      } catch (AbandonedMutexException) {
         _MutexOwned = true;
       }
       if (_MutexOwned) {

@@ -56,7 +56,7 @@ namespace Galmevo.BlastersDesktop.Classes {
     }
 
     public BDRegionTree() {
-      _DataFolder = (CalnozaUtils.IncludeTrailingPathDelimiter(CalnozaWinUtils.AppDataFolder(_FolderBase, false)));
+      _DataFolder = CalnozaUtils.IncludeTrailingPathDelimiter(CalnozaWinUtils.AppDataFolder(_FolderBase, false));
       if (!Directory.Exists(_DataFolder)) {
         Directory.CreateDirectory(_DataFolder);
       }

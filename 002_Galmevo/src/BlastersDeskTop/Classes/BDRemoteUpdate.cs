@@ -61,8 +61,7 @@ namespace Galmevo.BlastersDesktop.Classes
             _AppPath = appPath;
             if (!_AppPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 _AppPath += Path.DirectorySeparatorChar;
-            string tmp = Path.GetTempPath();
-            _UpdateFolder = Path.Combine( tmp, SAVE_PATH_OFFSET + appGUID + Path.DirectorySeparatorChar + appPromotion);
+            _UpdateFolder = Path.Combine( Path.GetTempPath(), SAVE_PATH_OFFSET + appGUID + Path.DirectorySeparatorChar + appPromotion);
 
             _UpdateFolder = CalnozaUtils.IncludeTrailingPathDelimiter(_UpdateFolder);
         }
@@ -306,7 +305,7 @@ namespace Galmevo.BlastersDesktop.Classes
             int fileCRC;
             if (File.Exists(PathRoot + aFile.Location + aFile.FileName))
             {
-                 fileCRC = (CalculateCRC(PathRoot + aFile.Location + aFile.FileName));
+                 fileCRC = CalculateCRC(PathRoot + aFile.Location + aFile.FileName);
                 if (aFile.FileCRC != fileCRC)
                 {
                     LogProgress(LogLevel.Info, String.Format("Checking file {0} crc current {1:X} update {2:X}", aFile.Location + aFile.FileName, aFile.FileCRC, fileCRC));

@@ -783,9 +783,8 @@ namespace Galmevo.BlastersDesktop.Forms
           Application.DoEvents();
 
           // The return value of SetMessage is stored as the primary key of the new bulletin.
-          int PrimaryKey = BDServiceConnector.WebService.SetMessage( Environment.MachineName,
+          m.PrimaryKey = BDServiceConnector.WebService.SetMessage( Environment.MachineName,
                                                           UserProfile.Email, msg, filedata );
-          m.PrimaryKey = PrimaryKey;
 
           _Bulletins.AddMessage( m );
           // The new row is appended directly rather than refetched, so it appears even when the

@@ -690,7 +690,7 @@ namespace Galmevo.BlastersDesktop.Forms
         {
             if (gridView1.FocusedRowHandle != int.MinValue)
             {
-                Clipboard.SetText(($"{Protection.ProductKeys[gridView1.GetDataSourceRowIndex(gridView1.FocusedRowHandle)].ProductKey}"));
+                Clipboard.SetText($"{Protection.ProductKeys[gridView1.GetDataSourceRowIndex(gridView1.FocusedRowHandle)].ProductKey}");
             }
         }
 
