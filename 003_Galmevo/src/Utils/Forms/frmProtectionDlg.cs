@@ -762,15 +762,13 @@ namespace Galmevo.Utils.Forms
         /// </summary>
         private void CopyNotice()
         {
-            string str = Strings.vt(29586);
-
-            AppUtils.LogInfo(str);
+            AppUtils.LogInfo(Strings.vt(29586));
             string[] protectionFiles = protection.GetProtectionFileList();
             foreach (string filename in protectionFiles)
             {
                 string name = Path.GetFileName(filename);
-                DateTime file = System.IO.File.GetLastWriteTime(filename);
-                AppUtils.LogInfo(string.Format(Strings.vt(29683), name, file));
+                DateTime lastWriteTime = System.IO.File.GetLastWriteTime(filename);
+                AppUtils.LogInfo(string.Format(Strings.vt(29683), name, lastWriteTime));
             }
         }
 
@@ -788,8 +786,8 @@ namespace Galmevo.Utils.Forms
             if (!CopyProtection.CheckForZero(keyCopy, 20))
                 CopyProtection.EncodeBlock(20, 4, keyCopy, out str);
             // The bytes are copied back into keyCopy here, before the key is transformed in place
-            // below. keyCopy then holds the key exactly as stored, and line 1828 can put the
-            // stored form back afterwards.
+            // below. keyCopy then holds the key exactly as stored, and the copy back at the end
+            // can put the stored form back afterwards.
             Buffer.BlockCopy(protection._ActivationKey.data, 0, keyCopy, 0, 20);
             // This call works on the key in place. LicenceCode, DataVal and FirstActivation are
             // read from the changed bytes, so the original bytes must be put back before
@@ -1526,10 +1524,8 @@ namespace Galmevo.Utils.Forms
 
         private void webSettingsTestButton_Click(object o, EventArgs e)
         {
-            InternetConnection connections = InternetConnection.Instance;
-
             // The test uses the checkbox state at once, even before the settings are saved.
-            connections.UseInternet = this.useInternetCheckEdit.Checked;
+            InternetConnection.Instance.UseInternet = this.useInternetCheckEdit.Checked;
 
             var testResult = WebServiceConnector.Instance.TestConnectionEx();
 
@@ -1537,9 +1533,8 @@ namespace Galmevo.Utils.Forms
             {
                 case WebServiceConnectorTestResult.Success:
                     {
-                        string message2 = string.Format(Galmevo.Utils.Properties.StrResources.ahl,
-                            WebServiceConnector.Instance.ServerAddress, InternetConnection.Instance.ProxyCredentials.ProxyShortDescription());
-                        AppUtils.LogInfo(message2);
+                        AppUtils.LogInfo(string.Format(Galmevo.Utils.Properties.StrResources.ahl,
+                            WebServiceConnector.Instance.ServerAddress, InternetConnection.Instance.ProxyCredentials.ProxyShortDescription()));
                         MessageBoxEnh.Show(Galmevo.Utils.Properties.StrResources.ail, Galmevo.Utils.Properties.StrResources.adt, System.Windows.Forms.MessageBoxButtons.OK,
                             System.Windows.Forms.MessageBoxIcon.Asterisk);
                         break;
@@ -1583,9 +1578,7 @@ namespace Galmevo.Utils.Forms
 
         private void webSettingsOkButton_Click(object o, EventArgs e)
         {
-            InternetConnection connections = InternetConnection.Instance;
-
-            connections.UseInternet = this.useInternetCheckEdit.Checked;
+            InternetConnection.Instance.UseInternet = this.useInternetCheckEdit.Checked;
             AppUtils.LogInfo(string.Format(Strings.vt(30333),
                 WebServiceConnector.Instance.ServerAddress,
                 InternetConnection.Instance.ProxyCredentials.ProxyShortDescription()));
@@ -1760,9 +1753,7 @@ namespace Galmevo.Utils.Forms
             // Save Web Service settings
             WebServiceConnector.SaveSettings();
 
-            InternetConnection connections = InternetConnection.Instance;
-
-            connections.UseInternet = this.useInternetCheckEdit.Checked;
+            InternetConnection.Instance.UseInternet = this.useInternetCheckEdit.Checked;
             InternetConnection.SaveSettings();
             protection.WriteRegistryData();
 
@@ -1887,7 +1878,7 @@ namespace Galmevo.Utils.Forms
             for (int i = 0; i < _cultures.Length; i++)
             {
                 System.Globalization.CultureInfo _culture = _cultures[i];
-                if (_culture.LCID == 127)
+                if (_culture.LCID == System.Globalization.CultureInfo.InvariantCulture.LCID)
                 {
                     // Invariant culture, no region information
                     continue;

@@ -17,7 +17,7 @@ namespace Galmevo.Utils.Forms
     /// </summary>
     public partial class frmUserProfileDlg : XtraForm, IFormTranslationCheck
     {
-        private UserInterfacePrefsMgr m_uiPrefsMrg;         // user interface preferences manager
+        private UserInterfacePrefsMgr m_uiPrefsMgr;         // user interface preferences manager
         private UserProfileData m_user;                     // the user profile
         private bool m_validateOnOpen;                      // flag to validate view when shown
 
@@ -54,7 +54,7 @@ namespace Galmevo.Utils.Forms
         /// </summary>
         public frmUserProfileDlg() {
             InitializeComponent();
-            m_uiPrefsMrg = new UserInterfacePrefsMgr(this);     // construct a user interface manager for this form                     
+            m_uiPrefsMgr = new UserInterfacePrefsMgr(this);     // construct a user interface manager for this form                     
         }
 
         private void frmUserProfileDlg_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e) {
@@ -74,13 +74,13 @@ namespace Galmevo.Utils.Forms
                 if(comboLocation.SelectedItem != null)
                     m_user.RegionCode = (comboLocation.SelectedItem as ListItemHelper<string>).Payload;
             }
-            m_uiPrefsMrg.Save();                            // save the user interface preferences
+            m_uiPrefsMgr.Save();                            // save the user interface preferences
         }
 
         private void frmUserProfileDlg_Load(object sender, EventArgs e) {
             if(m_user == null)
                 return;                                     // do nothing if we arent passed a user profile
-            m_uiPrefsMrg.RememberForm(UIPrefsFormResize.NoResizeNoRemember);    // enable remembering of all my UI Preferences                                    
+            m_uiPrefsMgr.RememberForm(UIPrefsFormResize.NoResizeNoRemember);    // enable remembering of all my UI Preferences                                    
             UserRegions.PopulateList(comboLocation.Properties.Items);
             comboLocation.Properties.Sorted = true;
             comboLocation.Properties.Sorted = false;
